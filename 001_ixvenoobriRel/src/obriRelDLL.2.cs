@@ -1,0 +1,6 @@
+namespace ixveno.obriRel
+{
+    partial class obriRelDLL
+    {
+    }
+}
