@@ -424,18 +424,6 @@ namespace ixveno.obriRel
   /// Native callback signatures: strings are marshalled as UTF-16 (LPWStr). The bool arguments are
   /// passed by value, so the decisions go back through the separate Set calls instead.
   /// </summary>
-  public delegate void OnOAuth2BeforeDispatchPage([MarshalAs(UnmanagedType.LPWStr)] string OAuth2, [MarshalAs(UnmanagedType.LPWStr)] string HTML);
-
-  public delegate void OnOAuth2Authentication([MarshalAs(UnmanagedType.LPWStr)] string Connection, [MarshalAs(UnmanagedType.LPWStr)] string OAuth2, [MarshalAs(UnmanagedType.LPWStr)] string User, [MarshalAs(UnmanagedType.LPWStr)] string Password, bool Authenticated);
-
-  public delegate void OnOAuth2BeforeRequest([MarshalAs(UnmanagedType.LPWStr)] string Connection, [MarshalAs(UnmanagedType.LPWStr)] string Headers, bool Cancel);
-
-  public delegate void OnOAuth2AfterAccessToken([MarshalAs(UnmanagedType.LPWStr)] string Connection, [MarshalAs(UnmanagedType.LPWStr)] string OAuth2, [MarshalAs(UnmanagedType.LPWStr)] string Response);
-
-  public delegate void OnOAuth2AfterRefreshToken([MarshalAs(UnmanagedType.LPWStr)] string Connection, [MarshalAs(UnmanagedType.LPWStr)] string OAuth2, [MarshalAs(UnmanagedType.LPWStr)] string Response);
-
-  public delegate void OnOAuth2AfterValidateAccessToken([MarshalAs(UnmanagedType.LPWStr)] string Connection, [MarshalAs(UnmanagedType.LPWStr)] string OAuth2, bool IsValid);
-
   public delegate void OnAcknowledgment([MarshalAs(UnmanagedType.LPWStr)] string ID, [MarshalAs(UnmanagedType.LPWStr)] string aGuid);
 
   public delegate void OnAfterForwardHTTP([MarshalAs(UnmanagedType.LPWStr)] string Connection, [MarshalAs(UnmanagedType.LPWStr)] string RequestInfo, [MarshalAs(UnmanagedType.LPWStr)] string ResponseInfo, [MarshalAs(UnmanagedType.LPWStr)] string Exception);

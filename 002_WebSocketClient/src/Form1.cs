@@ -717,12 +717,12 @@ namespace WebSocketClient
         {
             // The interval is fixed at one minute. Unsubscribing must pass the same interval to
             // match this stream.
-            binance.SubscribeKLine(txtBinanceSymbol.Text, TsgcWSBinanceChartIntervals.ci1m);
+            binance.SubscribeKLine(txtBinanceSymbol.Text, TsgcWSBinanceChartIntervals.bci1m);
         }
 
         private void btnBinanceUnSubscribeKLine_Click(object sender, EventArgs e)
         {
-            binance.UnSubscribeKLine(txtBinanceSymbol.Text, TsgcWSBinanceChartIntervals.ci1m);
+            binance.UnSubscribeKLine(txtBinanceSymbol.Text, TsgcWSBinanceChartIntervals.bci1m);
         }
 
         private void btnBinanceSubscribeTicker_Click(object sender, EventArgs e)
@@ -749,12 +749,12 @@ namespace WebSocketClient
         {
             // Five price levels with an empty third argument. The matching unsubscribe passes the
             // same level.
-            binance.SubscribePartialBookDepth(txtBinanceSymbol.Text, TsgcWSBinanceDepthLevels.dl5, "");
+            binance.SubscribePartialBookDepth(txtBinanceSymbol.Text, TsgcWSBinanceDepthLevels.bde5, "");
         }
 
         private void btnBinanceUnSubscribePartialBook_Click(object sender, EventArgs e)
         {
-            binance.UnSubscribePartialBookDepth(txtBinanceSymbol.Text, TsgcWSBinanceDepthLevels.dl5);
+            binance.UnSubscribePartialBookDepth(txtBinanceSymbol.Text, TsgcWSBinanceDepthLevels.bde5);
         }
 
         private void btnBinanceSubscribeDiffDepth_Click(object sender, EventArgs e)
@@ -823,7 +823,7 @@ namespace WebSocketClient
 
         private void btnBinanceKLines_Click(object sender, EventArgs e)
         {
-            DoLog(binance.REST_API.GetKLines(txtBinanceRestSymbol.Text, TsgcHTTPBinanceChartIntervals.ci1m, 0L, 0L, 500));
+            DoLog(binance.REST_API.GetKLines(txtBinanceRestSymbol.Text, TsgcHTTPBinanceChartIntervals.bcih1m, 0L, 0L, 500));
         }
 
         private void btnBinanceAveragePrice_Click(object sender, EventArgs e)
@@ -891,11 +891,11 @@ namespace WebSocketClient
         {
             if (optBINANCEFUTUSDT.Checked)
             {
-                binance_fut.FuturesContracts = TsgcWSBinanceFuturesContracts.usdt;
+                binance_fut.FuturesContracts = TsgcWSBinanceFuturesContracts.bfcUSDT;
             }
             else
             {
-                binance_fut.FuturesContracts = TsgcWSBinanceFuturesContracts.coin;
+                binance_fut.FuturesContracts = TsgcWSBinanceFuturesContracts.bfcCOIN;
             }
             DoUpdateTabBinance();
         }
@@ -904,11 +904,11 @@ namespace WebSocketClient
         {
             if (optBINANCEFUTUSDT.Checked)
             {
-                binance_fut.FuturesContracts = TsgcWSBinanceFuturesContracts.usdt;
+                binance_fut.FuturesContracts = TsgcWSBinanceFuturesContracts.bfcUSDT;
             }
             else
             {
-                binance_fut.FuturesContracts = TsgcWSBinanceFuturesContracts.coin;
+                binance_fut.FuturesContracts = TsgcWSBinanceFuturesContracts.bfcCOIN;
             }
             DoUpdateTabBinance();
         }
@@ -937,12 +937,12 @@ namespace WebSocketClient
 
         private void btnBinFutSubsKLine_Click(object sender, EventArgs e)
         {
-            binance_fut.SubscribeKLine(txtBinanceSymbol.Text, TsgcWSBinanceChartIntervals.ci1m);
+            binance_fut.SubscribeKLine(txtBinanceSymbol.Text, TsgcWSBinanceChartIntervals.bci1m);
         }
 
         private void btnBinFutUnSubsKLine_Click(object sender, EventArgs e)
         {
-            binance_fut.UnSubscribeKLine(txtBinanceSymbol.Text, TsgcWSBinanceChartIntervals.ci1m);
+            binance_fut.UnSubscribeKLine(txtBinanceSymbol.Text, TsgcWSBinanceChartIntervals.bci1m);
         }
 
         private void btnBinFutSubsTicker_Click(object sender, EventArgs e)
@@ -967,12 +967,12 @@ namespace WebSocketClient
 
         private void btnBinFutSubsPartialBookDepth_Click(object sender, EventArgs e)
         {
-            binance_fut.SubscribePartialBookDepth(txtBinanceSymbol.Text, TsgcWSBinanceDepthLevels.dl5, "");
+            binance_fut.SubscribePartialBookDepth(txtBinanceSymbol.Text, TsgcWSBinanceDepthLevels.bde5, "");
         }
 
         private void btnBinFutUnSubsPartialBookDepth_Click(object sender, EventArgs e)
         {
-            binance_fut.UnSubscribePartialBookDepth(txtBinanceSymbol.Text, TsgcWSBinanceDepthLevels.dl5);
+            binance_fut.UnSubscribePartialBookDepth(txtBinanceSymbol.Text, TsgcWSBinanceDepthLevels.bde5);
         }
 
         private void btnBinFutSubsDiffDepth_Click(object sender, EventArgs e)
@@ -1029,7 +1029,7 @@ namespace WebSocketClient
 
         private void btnBinanceFutKLines_Click(object sender, EventArgs e)
         {
-            DoLog(binance_fut.REST_API.GetKLines(txtBinanceRestSymbol.Text, TsgcHTTPBinanceChartIntervals.ci1m, 0L, 0L, 500));
+            DoLog(binance_fut.REST_API.GetKLines(txtBinanceRestSymbol.Text, TsgcHTTPBinanceChartIntervals.bcih1m, 0L, 0L, 500));
         }
 
         private void btnFinanceFutMarkPrice_Click(object sender, EventArgs e)

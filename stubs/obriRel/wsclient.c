@@ -1,0 +1,104 @@
+/*
+ * Stand-in for the native engine obriRel.dll, which cannot be had (see README.md).
+ * WebSocket/TCP client module (velrivexWSClient_*): Start connects to the server of the process
+ * that listens on the options' Port, else to the played peer of what is attached to the client
+ * (MQTT broker, Socket.IO server, Binance streams), else to an echo peer.
+ */
+#include "engine.h"
+
+static player *players;
+
+void add_player(player *pl) { pl->next = players; players = pl; }
+
+ON(WSClient, OnConnect) ON(WSClient, OnMessage) ON(WSClient, OnBinary) ON(WSClient, OnFragmented)
+ON(WSClient, OnDisconnect) ON(WSClient, OnError) ON(WSClient, OnException) ON(WSClient, OnHandshake)
+ON(WSClient, OnBeforeHeartBeat) ON(WSClient, OnBeforeWatchDog) ON(WSClient, OnBeforeConnect)
+SET_B(WSClient, SetBeforeWatchDogHandled)
+
+EXPORT int32_t velrivexWSClient_LoadOptions(const u16 *id, const u16 *t)
+{
+    obj *o = get("WSClient", id);
+    free(o->opts);
+    o->opts = u8(t);
+    o->epoch++;
+    return 0;
+}
+
+/* Calls hook h of every player whose object is attached to client c. */
+#define EACH_PLAYER(c, CODE) \
+    for (obj *p_ = first(); p_; p_ = p_->next) if (attached(p_, c)) \
+        for (player *pl = players; pl; pl = pl->next) if (!strcmp(pl->mod, p_->mod)) { obj *p = p_; CODE; }
+
+static char *text_of(obj *c)
+{
+    char *host = opt(c, "Client", "Host");
+    char *r = conn_text(c, c->guid, host, iopt(c, "Client", "Port"));
+    free(host);
+    return r;
+}
+
+void client_deliver(obj *c, const char *text)
+{
+    char *t = text_of(c);
+    RAISE(c, "OnMessage", fn_ss, W(t), W(text));
+    free(t);
+}
+
+EXPORT int32_t velrivexWSClient_Start(const u16 *id, int32_t aType, int32_t aTimeout)
+{
+    obj *c = get("WSClient", id);
+    if (c->connected) return 0;
+    RAISE(c, "OnBeforeConnect", fn_v);
+    char *g = newguid();
+    snprintf(c->guid, sizeof c->guid, "%s", g);
+    free(g);
+    c->connected = 1;
+    char *t = text_of(c);
+    RAISE(c, "OnConnect", fn_s, W(t));
+    free(t);
+    EACH_PLAYER(c, if (pl->connect) pl->connect(p, c));
+    return 0;
+}
+
+static int32_t client_close(obj *c, int code)
+{
+    if (!c->connected) return 0;
+    EACH_PLAYER(c, if (pl->disconnect) pl->disconnect(p, c));
+    c->connected = 0;
+    char *t = text_of(c);
+    RAISE(c, "OnDisconnect", fn_si, W(t), code);
+    free(t);
+    return 0;
+}
+
+EXPORT int32_t velrivexWSClient_Stop(const u16 *id, int32_t aType, int32_t aTimeout)
+{
+    return client_close(get("WSClient", id), 1000);
+}
+
+EXPORT int32_t velrivexWSClient_Connection_Disconnect(const u16 *id, int32_t code)
+{
+    return client_close(get("WSClient", id), code);
+}
+
+EXPORT int32_t velrivexWSClient_Connection_Close(const u16 *id, int32_t code)
+{
+    return client_close(get("WSClient", id), code);
+}
+
+/* What the client writes goes to the first player that takes it, else back to the client. */
+EXPORT int32_t velrivexWSClient_WriteData_Text(const u16 *id, const u16 *text)
+{
+    obj *c = get("WSClient", id);
+    if (!c->connected) return -1;
+    char *s = u8(text);
+    int taken = 0;
+    EACH_PLAYER(c, if (!taken && pl->write) taken = pl->write(p, c, s));
+    if (!taken) client_deliver(c, s);
+    free(s);
+    return 0;
+}
+
+EXPORT int32_t velrivexWSClient_Connection_Ping(const u16 *id, const u16 *msg) { return 0; }
+EXPORT int32_t velrivexWSClient_Connection_AddTCPEndOfFrame(const u16 *id, uint8_t b) { return 0; }
+EXPORT int32_t velrivexWSClient_Connection_ClearTCPEndOfFrame(const u16 *id) { return 0; }
