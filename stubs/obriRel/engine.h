@@ -105,5 +105,7 @@ typedef struct player {
 } player;
 void add_player(player *pl);
 void client_deliver(obj *c, const char *text);   /* the peer sends text to client c */
+char *client_text(obj *c);                       /* connection text of client c */
+int32_t client_close(obj *c, int code);          /* closes client c's connection */
 
 #endif

@@ -29,7 +29,7 @@ EXPORT int32_t velrivexWSClient_LoadOptions(const u16 *id, const u16 *t)
     for (obj *p_ = first(); p_; p_ = p_->next) if (attached(p_, c)) \
         for (player *pl = players; pl; pl = pl->next) if (!strcmp(pl->mod, p_->mod)) { obj *p = p_; CODE; }
 
-static char *text_of(obj *c)
+char *client_text(obj *c)
 {
     char *host = opt(c, "Client", "Host");
     char *r = conn_text(c, c->guid, host, iopt(c, "Client", "Port"));
@@ -39,7 +39,7 @@ static char *text_of(obj *c)
 
 void client_deliver(obj *c, const char *text)
 {
-    char *t = text_of(c);
+    char *t = client_text(c);
     RAISE(c, "OnMessage", fn_ss, W(t), W(text));
     free(t);
 }
@@ -53,19 +53,19 @@ EXPORT int32_t velrivexWSClient_Start(const u16 *id, int32_t aType, int32_t aTim
     snprintf(c->guid, sizeof c->guid, "%s", g);
     free(g);
     c->connected = 1;
-    char *t = text_of(c);
+    char *t = client_text(c);
     RAISE(c, "OnConnect", fn_s, W(t));
     free(t);
     EACH_PLAYER(c, if (pl->connect) pl->connect(p, c));
     return 0;
 }
 
-static int32_t client_close(obj *c, int code)
+int32_t client_close(obj *c, int code)
 {
     if (!c->connected) return 0;
     EACH_PLAYER(c, if (pl->disconnect) pl->disconnect(p, c));
     c->connected = 0;
-    char *t = text_of(c);
+    char *t = client_text(c);
     RAISE(c, "OnDisconnect", fn_si, W(t), code);
     free(t);
     return 0;
