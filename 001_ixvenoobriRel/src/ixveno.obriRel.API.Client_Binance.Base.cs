@@ -21,7 +21,15 @@ namespace ixveno.obriRel
 
             OnBinanceHTTPExceptionCallback = OnBinanceHTTPExceptionEvent;
             if (OnBinanceHTTPException != null)
-                obriRel.Instance.Client_API_Binance_OnBinanceHTTPException(OnBinanceHTTPExceptionCallback, ID);
+                DoRegisterOnBinanceHTTPException();
+        }
+
+        /// <summary>
+        /// Registers the callback with this market's engine entry point; futures overrides it.
+        /// </summary>
+        protected virtual void DoRegisterOnBinanceHTTPException()
+        {
+            obriRel.Instance.Client_API_Binance_OnBinanceHTTPException(OnBinanceHTTPExceptionCallback, ID);
         }
 
         /// <summary>

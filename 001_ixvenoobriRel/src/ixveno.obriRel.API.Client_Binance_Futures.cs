@@ -82,6 +82,11 @@ namespace ixveno.obriRel
             return sOptions;
         }
 
+        protected override void DoRegisterOnBinanceHTTPException()
+        {
+            obriRel.Instance.Client_API_Binance_Futures_onBinanceHTTPException(OnBinanceHTTPExceptionCallback, ID);
+        }
+
         /// <summary>
         /// Each method forwards to the futures entry points of the native engine with this
         /// component's ID and returns its integer result.
