@@ -8,7 +8,7 @@ namespace ixveno.obriRel
     /// extensions, heartbeat and load balancer sections to the client's options text, and
     /// writes text and bytes through the engine.
     /// </summary>
-    public class TsgcWSClient : TsgcTCPClient
+    public class TsgcWSClient : TsgcTCPComponent_Client
     {
         private TsgcWSAuthenticationClient_Options authentication;
         private TsgcWSExtensions extensions;

@@ -229,8 +229,8 @@ void link_opts(obj *p, const char *cmod, const char *sec, const char *key)
 }
 
 /* A protocol or API takes part while it sent its options in or after the linked component's
-   latest initialization, which sends the options of what is registered on it first. */
-int attached(obj *p, obj *c) { return p->link == c && p->link_epoch >= c->epoch - 1; }
+   latest initialization, which the component's OnConnect registration starts. */
+int attached(obj *p, obj *c) { return p->link == c && p->link_epoch >= c->epoch; }
 
 char *newguid(void)
 {

@@ -35,10 +35,21 @@ typedef struct obj {
     char guid[48];         /* client: the connection's Guid */
     struct obj *link;      /* protocol/API: the client or server it is linked to */
     int link_epoch;        /* protocol/API: the client's epoch when it was linked */
-    int epoch;             /* client/server: count of options texts loaded */
-    struct obj *peer;      /* in-process: the other side of the connection */
+    int epoch;             /* client/server: count of its initializations */
+    struct conn *conn;     /* client: its in-process connection to a server of the process */
     struct obj *next;
 } obj;
+
+/* An in-process connection between a client and a server of the process. */
+typedef struct conn {
+    char guid[48];
+    obj *server, *client;
+    int port;              /* the client's port, as the server sees it */
+    char *channels;        /* ",a,b," */
+    int waiting;           /* WriteAndWaitData in progress: 1 the client waits, 2 the server */
+    char *answer;          /* the reply that the waiting side gets */
+    struct conn *next;
+} conn;
 
 /* strings */
 char *u8(const u16 *s);              /* UTF-16 -> malloc'd UTF-8; NULL -> "" */
@@ -107,5 +118,12 @@ void add_player(player *pl);
 void client_deliver(obj *c, const char *text);   /* the peer sends text to client c */
 char *client_text(obj *c);                       /* connection text of client c */
 int32_t client_close(obj *c, int code);          /* closes client c's connection */
+
+/* the server module */
+obj *listening(int port);                         /* the started server of the process on port */
+int server_accept(obj *s, obj *c);                /* connects client c to s; 0 when refused */
+void server_receive(conn *k, const char *text);   /* the client of k wrote text */
+void conn_close(conn *k, int code);               /* both sides get OnDisconnect */
+void conn_channels(conn *k, const char *channels, int on);  /* (un)subscribes comma-separated channels */
 
 #endif

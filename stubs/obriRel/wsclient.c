@@ -10,17 +10,19 @@ static player *players;
 
 void add_player(player *pl) { pl->next = players; players = pl; }
 
-ON(WSClient, OnConnect) ON(WSClient, OnMessage) ON(WSClient, OnBinary) ON(WSClient, OnFragmented)
+ON(WSClient, OnMessage) ON(WSClient, OnBinary) ON(WSClient, OnFragmented)
 ON(WSClient, OnDisconnect) ON(WSClient, OnError) ON(WSClient, OnException) ON(WSClient, OnHandshake)
 ON(WSClient, OnBeforeHeartBeat) ON(WSClient, OnBeforeWatchDog) ON(WSClient, OnBeforeConnect)
 SET_B(WSClient, SetBeforeWatchDogHandled)
+LOAD(WSClient)
 
-EXPORT int32_t velrivexWSClient_LoadOptions(const u16 *id, const u16 *t)
+/* Every initialization of a client registers OnConnect first; what is registered on the client
+   sends its options after that, which attaches it for this initialization. */
+EXPORT int32_t velrivexWSClient_OnConnect(const u16 *id, void *fn)
 {
-    obj *o = get("WSClient", id);
-    free(o->opts);
-    o->opts = u8(t);
-    o->epoch++;
+    obj *c = get("WSClient", id);
+    set_cb(c, "OnConnect", fn);
+    c->epoch++;
     return 0;
 }
 
@@ -39,6 +41,7 @@ char *client_text(obj *c)
 
 void client_deliver(obj *c, const char *text)
 {
+    if (c->conn && c->conn->waiting == 1) { free(c->conn->answer); c->conn->answer = strdup(text); return; }
     char *t = client_text(c);
     RAISE(c, "OnMessage", fn_ss, W(t), W(text));
     free(t);
@@ -46,12 +49,13 @@ void client_deliver(obj *c, const char *text)
 
 EXPORT int32_t velrivexWSClient_Start(const u16 *id, int32_t aType, int32_t aTimeout)
 {
-    obj *c = get("WSClient", id);
+    obj *c = get("WSClient", id), *s;
     if (c->connected) return 0;
     RAISE(c, "OnBeforeConnect", fn_v);
     char *g = newguid();
     snprintf(c->guid, sizeof c->guid, "%s", g);
     free(g);
+    if ((s = listening(iopt(c, "Client", "Port")))) return server_accept(s, c) ? 0 : -1;
     c->connected = 1;
     char *t = client_text(c);
     RAISE(c, "OnConnect", fn_s, W(t));
@@ -63,6 +67,7 @@ EXPORT int32_t velrivexWSClient_Start(const u16 *id, int32_t aType, int32_t aTim
 int32_t client_close(obj *c, int code)
 {
     if (!c->connected) return 0;
+    if (c->conn) { conn_close(c->conn, code); return 0; }
     EACH_PLAYER(c, if (pl->disconnect) pl->disconnect(p, c));
     c->connected = 0;
     char *t = client_text(c);
@@ -86,19 +91,64 @@ EXPORT int32_t velrivexWSClient_Connection_Close(const u16 *id, int32_t code)
     return client_close(get("WSClient", id), code);
 }
 
-/* What the client writes goes to the first player that takes it, else back to the client. */
+/* What the client writes goes to its server, else to the first player that takes it, else back
+   to the client. */
+static void client_write(obj *c, const char *s)
+{
+    int taken = 0;
+    if (c->conn && c->conn->waiting == 2) { free(c->conn->answer); c->conn->answer = strdup(s); return; }
+    if (c->conn) { server_receive(c->conn, s); return; }
+    EACH_PLAYER(c, if (!taken && pl->write) taken = pl->write(p, c, s));
+    if (!taken) client_deliver(c, s);
+}
+
 EXPORT int32_t velrivexWSClient_WriteData_Text(const u16 *id, const u16 *text)
 {
     obj *c = get("WSClient", id);
     if (!c->connected) return -1;
     char *s = u8(text);
-    int taken = 0;
-    EACH_PLAYER(c, if (!taken && pl->write) taken = pl->write(p, c, s));
-    if (!taken) client_deliver(c, s);
+    client_write(c, s);
     free(s);
     return 0;
 }
 
+/* The first text that the peer sends back while the write is handled is the answer; the echo
+   peer answers with the text itself. */
+EXPORT int32_t velrivexWSClient_WriteAndWaitData_Text(const u16 *id, const u16 *text, int32_t timeout, u16 *out, int32_t len)
+{
+    obj *c = get("WSClient", id);
+    if (!c->connected || len <= 0) return -1;
+    char *s = u8(text), *answer = NULL;
+    if (c->conn) {
+        c->conn->waiting = 1;
+        server_receive(c->conn, s);
+        c->conn->waiting = 0;
+        answer = c->conn->answer;
+        c->conn->answer = NULL;
+    } else
+        answer = strdup(s);
+    const u16 *w = W(answer ? answer : "");
+    int32_t n = 0;
+    while (w[n] && n < len - 1) { out[n] = w[n]; n++; }
+    out[n] = 0;
+    free(s);
+    free(answer);
+    return 0;
+}
+
+static int32_t subscribe(const u16 *id, const u16 *channels, int on)
+{
+    obj *c = get("WSClient", id);
+    if (!c->conn) return -1;
+    char *s = u8(channels);
+    conn_channels(c->conn, s, on);
+    free(s);
+    return 0;
+}
+
+EXPORT int32_t velrivexWSClient_Connection_Subscribe(const u16 *id, const u16 *ch) { return subscribe(id, ch, 1); }
+EXPORT int32_t velrivexWSClient_Connection_UnSubscribe(const u16 *id, const u16 *ch) { return subscribe(id, ch, 0); }
 EXPORT int32_t velrivexWSClient_Connection_Ping(const u16 *id, const u16 *msg) { return 0; }
 EXPORT int32_t velrivexWSClient_Connection_AddTCPEndOfFrame(const u16 *id, uint8_t b) { return 0; }
 EXPORT int32_t velrivexWSClient_Connection_ClearTCPEndOfFrame(const u16 *id) { return 0; }
+EXPORT int32_t velrivexWSClient_Connection_SetTCPEndOfFrameScanBuffer(const u16 *id, int32_t v) { return 0; }
