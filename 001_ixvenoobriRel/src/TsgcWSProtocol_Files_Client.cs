@@ -372,7 +372,7 @@ namespace ixveno.obriRel
           lCancel = lConn.Cancel;
         }
         // The cancel decision goes back to the native layer only after the handler has finished.
-        obriRel.Instance.Protocol_Files_Client_SetCancelSentFragment(lCancel, ID);
+        obriRel.Instance.Protocol_Files_Client_SetCancelReceivedFragment(lCancel, ID);
       }
       catch (Exception E)
       {

@@ -151,8 +151,7 @@ namespace ixveno.obriRel
 
     protected override void DoRegisterOnRawMessage()
     {
-      // This calls the base exception registration, not the base raw-message registration.
-      base.DoRegisterOnException();
+      base.DoRegisterOnRawMessage();
       obriRel.Instance.Server_Files_OnRawMessage(OnRawMessageCallback, ID);
     }
 
@@ -390,7 +389,7 @@ namespace ixveno.obriRel
         }
         // The decision goes to the engine on every path, including when the handler leaves Cancel
         // unchanged. It is not reached when the handler throws.
-        obriRel.Instance.Protocol_Files_Server_SetCancelSentFragment(iCancel, ID);
+        obriRel.Instance.Protocol_Files_Server_SetCancelReceivedFragment(iCancel, ID);
       }
       catch (Exception E)
       {
@@ -679,8 +678,6 @@ namespace ixveno.obriRel
           MainThreadContext.Send(DoFileSentFragmentRequestEvent, state);
           iCancel = state.Cancel;
         }
-        // It shares SetCancelSentFragment with the received-fragment path, so both directions set
-        // the same engine flag for this ID.
         obriRel.Instance.Protocol_Files_Server_SetCancelSentFragment(iCancel, ID);
       }
       catch (Exception E)

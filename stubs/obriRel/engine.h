@@ -125,5 +125,11 @@ int server_accept(obj *s, obj *c);                /* connects client c to s; 0 w
 void server_receive(conn *k, const char *text);   /* the client of k wrote text */
 void conn_close(conn *k, int code);               /* both sides get OnDisconnect */
 void conn_channels(conn *k, const char *channels, int on);  /* (un)subscribes comma-separated channels */
+conn *conn_list(void);
+char *conn_server_text(conn *k);                  /* connection text of k on the server's side */
+int in_list(const char *list, const char *item);  /* item is one of a comma-separated list */
+/* Raises OnConnect (msg NULL, code < 0), OnDisconnect (code >= 0) or OnRawMessage and OnMessage
+   (msg) on every protocol attached to x, a client or a server, that registered it. */
+void raise_attached(obj *x, const char *text, const char *msg, int code);
 
 #endif

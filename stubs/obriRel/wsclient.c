@@ -44,6 +44,7 @@ void client_deliver(obj *c, const char *text)
     if (c->conn && c->conn->waiting == 1) { free(c->conn->answer); c->conn->answer = strdup(text); return; }
     char *t = client_text(c);
     RAISE(c, "OnMessage", fn_ss, W(t), W(text));
+    raise_attached(c, t, text, 0);
     free(t);
 }
 
@@ -59,6 +60,7 @@ EXPORT int32_t velrivexWSClient_Start(const u16 *id, int32_t aType, int32_t aTim
     c->connected = 1;
     char *t = client_text(c);
     RAISE(c, "OnConnect", fn_s, W(t));
+    raise_attached(c, t, NULL, -1);
     free(t);
     EACH_PLAYER(c, if (pl->connect) pl->connect(p, c));
     return 0;
@@ -72,6 +74,7 @@ int32_t client_close(obj *c, int code)
     c->connected = 0;
     char *t = client_text(c);
     RAISE(c, "OnDisconnect", fn_si, W(t), code);
+    raise_attached(c, t, NULL, code);
     free(t);
     return 0;
 }

@@ -50,7 +50,32 @@ obj *listening(int port)
     return NULL;
 }
 
-static char *server_text(conn *k) { return conn_text(k->server, k->guid, "127.0.0.1", k->port); }
+char *conn_server_text(conn *k) { return conn_text(k->server, k->guid, "127.0.0.1", k->port); }
+#define server_text conn_server_text
+conn *conn_list(void) { return conns; }
+
+void raise_attached(obj *x, const char *text, const char *msg, int code)
+{
+    for (obj *p = first(); p; p = p->next) {
+        if (!attached(p, x)) continue;
+        if (!msg && code < 0) RAISE(p, "OnConnect", fn_s, W(text));
+        else if (!msg) RAISE(p, "OnDisconnect", fn_si, W(text), code);
+        else {
+            set_val(p, "SetRawHandled", "0");
+            RAISE(p, "OnRawMessage", fn_ssb, W(text), W(msg), 0);
+            if (!ival(p, "SetRawHandled")) RAISE(p, "OnMessage", fn_ss, W(text), W(msg));
+        }
+    }
+}
+
+/* A signalling protocol or API on the server relays what one client sends to the others. */
+static int signalling(obj *s)
+{
+    for (obj *p = first(); p; p = p->next)
+        if (attached(p, s) && (!strcmp(p->mod, "WSServer_Protocol_WebRTC") || !strcmp(p->mod, "WSServer_Protocol_AppRTC") ||
+                               !strcmp(p->mod, "WSServer_API_RTCMUltiConnection"))) return 1;
+    return 0;
+}
 
 static int is_ws(obj *s) { char *v = opt(s, "Server.Options", "CleanDisconnect"); int r = *v != 0; free(v); return r; }
 static int is_http(obj *s) { char *v = opt(s, "ServerHTTP", "KeepAlive"); int r = *v != 0; free(v); return r; }
@@ -116,8 +141,10 @@ int server_accept(obj *s, obj *c)
     c->conn = k;
     c->connected = 1;
     RAISE(s, "OnConnect", fn_s, W(st));
+    raise_attached(s, st, NULL, -1);
     /* a server that closed the connection in its OnConnect has already told the client */
     if (c->connected) RAISE(c, "OnConnect", fn_s, W(ct));
+    if (c->connected) raise_attached(c, ct, NULL, -1);
     free(st);
     free(ct);
     return 1;
@@ -133,7 +160,9 @@ void conn_close(conn *k, int code)
     k->client->connected = 0;
     k->client->conn = NULL;
     RAISE(k->server, "OnDisconnect", fn_si, W(st), code);
+    raise_attached(k->server, st, NULL, code);
     RAISE(k->client, "OnDisconnect", fn_si, W(ct), code);
+    raise_attached(k->client, ct, NULL, code);
     free(st); free(ct); free(k->channels); free(k->answer); free(k);
 }
 
@@ -191,6 +220,9 @@ void server_receive(conn *k, const char *text)
     if (is_http(k->server) && is_raw(k->client) && strstr(text, " HTTP/1.")) { http_request(k, text); return; }
     char *st = server_text(k);
     RAISE(k->server, "OnMessage", fn_ss, W(st), W(text));
+    raise_attached(k->server, st, text, 0);
+    if (signalling(k->server))
+        for (conn *o = conns; o; o = o->next) if (o != k && o->server == k->server) client_deliver(o->client, text);
     free(st);
 }
 
@@ -241,9 +273,9 @@ static conn *find_conn(const u16 *id, const u16 *g)
     return r;
 }
 
-static int in_list(const char *list, const char *guid)
+int in_list(const char *list, const char *item)
 {
-    char *key = fmt(",%s,", guid), *l = fmt(",%s,", list);
+    char *key = fmt(",%s,", item), *l = fmt(",%s,", list);
     int r = strstr(l, key) != NULL;
     free(key);
     free(l);
