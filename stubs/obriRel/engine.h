@@ -131,5 +131,6 @@ int in_list(const char *list, const char *item);  /* item is one of a comma-sepa
 /* Raises OnConnect (msg NULL, code < 0), OnDisconnect (code >= 0) or OnRawMessage and OnMessage
    (msg) on every protocol attached to x, a client or a server, that registered it. */
 void raise_attached(obj *x, const char *text, const char *msg, int code);
+int token_auth(obj *s, obj *c, const char *text);  /* the client's OAuth2 or JWT token: 1 accepted, 0 refused, -1 none */
 
 #endif

@@ -100,11 +100,14 @@ static int known_user(obj *s, const char *user, const char *password)
     return r;
 }
 
-/* Basic authentication, when the server asks for it: the client's User and Password, checked
-   against AuthUsers and then by the OnAuthentication handler. */
+/* Authentication, when the server asks for it: the client's OAuth2 or JWT token when it carries
+   one, else Basic: the client's User and Password, checked against AuthUsers and then by the
+   OnAuthentication handler. */
 static int authenticate(obj *s, obj *c, const char *text)
 {
     if (!is_ws(s) || iopt(s, "Server.Authentication", "Enabled") != 1) return 1;
+    int token = token_auth(s, c, text);
+    if (token >= 0) return token;
     if (iopt(c, "Client.Authentication", "Enabled") != 1) return iopt(s, "Server.Authentication", "AllowNonAuth") == 1;
     char *user = opt(c, "Client.Authentication", "User"), *password = opt(c, "Client.Authentication", "Password");
     set_val(s, "SetAuthentication", known_user(s, user, password) ? "1" : "0");
