@@ -36,7 +36,6 @@ namespace ixveno.obriRel
              "Invoice.Invoice.NeedEmailAddress" + Const.CS_DELIMITER_KEYPAIR + (NeedEmailAddress ? "1" : "0") + Const.CS_DELIMITER_CHAR +
              "Invoice.Invoice.NeedShippingAddress" + Const.CS_DELIMITER_KEYPAIR + (NeedShippingAddress ? "1" : "0") + Const.CS_DELIMITER_CHAR +
              "Invoice.Invoice.SendPhoneNumberToProvider" + Const.CS_DELIMITER_KEYPAIR + (SendPhoneNumberToProvider ? "1" : "0") + Const.CS_DELIMITER_CHAR +
-             "Invoice.Invoice.NeedShippingAddress" + Const.CS_DELIMITER_KEYPAIR + (NeedShippingAddress ? "1" : "0") + Const.CS_DELIMITER_CHAR +
              "Invoice.Invoice.SendEmailAddressToProvider" + Const.CS_DELIMITER_KEYPAIR + (SendEmailAddressToProvider ? "1" : "0") + Const.CS_DELIMITER_CHAR +
              "Invoice.Invoice.IsFlexible" + Const.CS_DELIMITER_KEYPAIR + (IsFlexible ? "1" : "0");
     }
