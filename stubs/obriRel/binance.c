@@ -23,19 +23,9 @@ static long long now_ms(void)
 
 static const char *sec(obj *p) { return strcmp(p->mod, FUT) ? "Binance_API" : "Binance_Futures_API"; }
 
-static int32_t load(const char *mod, const u16 *id, const u16 *t)
-{
-    obj *p = get(mod, id);
-    free(p->opts);
-    p->opts = u8(t);
-    link_opts(p, "WSClient", sec(p), "Client");
-    return 0;
-}
-
-EXPORT int32_t velrivexWSClient_API_Binance_LoadOptions(const u16 *id, const u16 *t) { return load(SPOT, id, t); }
-EXPORT int32_t velrivexWSClient_API_Binance_Futures_LoadOptions(const u16 *id, const u16 *t) { return load(FUT, id, t); }
-EXPORT int32_t velrivexWSClient_API_Binance_SetClient(const u16 *id, const u16 *c) { get(SPOT, id)->link = NULL; return 0; }
-EXPORT int32_t velrivexWSClient_API_Binance_Futures_SetClient(const u16 *id, const u16 *c) { get(FUT, id)->link = NULL; return 0; }
+LOAD_LINK(WSClient_API_Binance, "WSClient", "Binance_API", "Client")
+LOAD_LINK(WSClient_API_Binance_Futures, "WSClient", "Binance_Futures_API", "Client")
+UNLINK(WSClient_API_Binance, SetClient) UNLINK(WSClient_API_Binance_Futures, SetClient)
 ON(WSClient_API_Binance, OnBinanceHTTPException) ON(WSClient_API_Binance_Futures, OnBinanceHTTPException)
 
 /* ---------- streams ---------- */

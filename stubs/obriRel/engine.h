@@ -102,6 +102,12 @@ typedef void (*fn_ssb)(const u16 *, const u16 *, BOOL);
     { char *s = u8(v); set_val(get(#mod, id), #name, s); free(s); return 0; }
 #define LOAD(mod) EXPORT int32_t velrivex##mod##_LoadOptions(const u16 *id, const u16 *t) \
     { obj *o = get(#mod, id); free(o->opts); o->opts = u8(t); return 0; }
+/* LoadOptions of a protocol or API: keeps the text and links the object to the client or server
+   (module pmod) that the key of its section names. */
+#define LOAD_LINK(mod, pmod, sec, key) EXPORT int32_t velrivex##mod##_LoadOptions(const u16 *id, const u16 *t) \
+    { obj *o = get(#mod, id); free(o->opts); o->opts = u8(t); link_opts(o, pmod, sec, key); return 0; }
+/* SetClient/SetServer: the components call them only with "" to detach. */
+#define UNLINK(mod, name) EXPORT int32_t velrivex##mod##_##name(const u16 *id, const u16 *v) { get(#mod, id)->link = NULL; return 0; }
 #define FIN(mod) EXPORT int32_t velrivex##mod##_Finalize(void) { return 0; }
 
 /* A peer played over a client's connection (MQTT broker, Socket.IO server, Binance streams):

@@ -25,23 +25,8 @@ typedef void (*fn_req)(const u16 *, BOOL);
 FILES_EVENTS(WSClient_Protocol_Files)
 FILES_EVENTS(WSServer_Protocol_Files)
 
-EXPORT int32_t velrivexWSClient_Protocol_Files_LoadOptions(const u16 *id, const u16 *t)
-{
-    obj *p = get(CMOD, id);
-    free(p->opts);
-    p->opts = u8(t);
-    link_opts(p, "WSClient", "FilesClient", "Client");
-    return 0;
-}
-
-EXPORT int32_t velrivexWSServer_Protocol_Files_LoadOptions(const u16 *id, const u16 *t)
-{
-    obj *p = get(SMOD, id);
-    free(p->opts);
-    p->opts = u8(t);
-    link_opts(p, "WSServer", "FilesServer", "Server");
-    return 0;
-}
+LOAD_LINK(WSClient_Protocol_Files, "WSClient", "FilesClient", "Client")
+LOAD_LINK(WSServer_Protocol_Files, "WSServer", "FilesServer", "Server")
 
 static const char *sec(obj *p) { return strcmp(p->mod, CMOD) ? "FilesServer.Files" : "FilesClient.Files"; }
 

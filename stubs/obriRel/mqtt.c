@@ -22,14 +22,7 @@ ON(WSClient_Protocol_MQTT, OnMQTTPubRel) ON(WSClient_Protocol_MQTT, OnMQTTPubCom
 ON(WSClient_Protocol_MQTT, OnMQTTSubscribe) ON(WSClient_Protocol_MQTT, OnMQTTUnSubscribe)
 ON(WSClient_Protocol_MQTT, OnMQTTDisconnect) ON(WSClient_Protocol_MQTT, OnMQTTAuth)
 
-EXPORT int32_t velrivexWSClient_Protocol_MQTT_LoadOptions(const u16 *id, const u16 *t)
-{
-    obj *p = get(MOD, id);
-    free(p->opts);
-    p->opts = u8(t);
-    link_opts(p, "WSClient", "MQTTClient", "Client");
-    return 0;
-}
+LOAD_LINK(WSClient_Protocol_MQTT, "WSClient", "MQTTClient", "Client")
 
 EXPORT int32_t velrivexWSClient_Protocol_MQTT_SetBeforeConnectEvent(const u16 *id, BOOL clean, const u16 *ident)
 {

@@ -8,22 +8,10 @@
 #include "engine.h"
 
 #define RTC(m, section) ON(m, OnConnect) ON(m, OnMessage) ON(m, OnDisconnect) ON(m, OnError) ON(m, OnException) \
-    EXPORT int32_t velrivex##m##_LoadOptions(const u16 *id, const u16 *t) \
-    { obj *p = get(#m, id); free(p->opts); p->opts = u8(t); link_opts(p, "WSServer", section, "Server"); return 0; }
+    LOAD_LINK(m, "WSServer", section, "Server")
 RTC(WSServer_Protocol_WebRTC, "WebRTCServer")
 RTC(WSServer_Protocol_AppRTC, "AppRTCServer")
 
-EXPORT int32_t velrivexWSServer_API_RTCMUltiConnection_LoadOptions(const u16 *id, const u16 *t)
-{
-    obj *p = get("WSServer_API_RTCMUltiConnection", id);
-    free(p->opts);
-    p->opts = u8(t);
-    link_opts(p, "WSServer", "ServerAPI_RTCMC", "Server");
-    return 0;
-}
+LOAD_LINK(WSServer_API_RTCMUltiConnection, "WSServer", "ServerAPI_RTCMC", "Server")
 
-EXPORT int32_t velrivexWSServer_API_RTCMUltiConnection_SetServer(const u16 *id, const u16 *s)
-{
-    get("WSServer_API_RTCMUltiConnection", id)->link = NULL;
-    return 0;
-}
+UNLINK(WSServer_API_RTCMUltiConnection, SetServer)

@@ -10,20 +10,9 @@
 
 ON(WSClient_API_SocketIO, OnAfterConnect) ON(WSClient_API_SocketIO, OnHTTPRequest)
 
-EXPORT int32_t velrivexWSClient_API_SocketIO_LoadOptions(const u16 *id, const u16 *t)
-{
-    obj *p = get(MOD, id);
-    free(p->opts);
-    p->opts = u8(t);
-    link_opts(p, "WSClient", "SocketIO_API", "Client");
-    return 0;
-}
+LOAD_LINK(WSClient_API_SocketIO, "WSClient", "SocketIO_API", "Client")
 
-EXPORT int32_t velrivexWSClient_API_SocketIO_SetClient(const u16 *id, const u16 *client)
-{
-    get(MOD, id)->link = NULL;
-    return 0;
-}
+UNLINK(WSClient_API_SocketIO, SetClient)
 
 static char *server_of(obj *c)
 {
