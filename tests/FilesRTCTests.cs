@@ -101,6 +101,24 @@ namespace ixvenoobriRel.Tests
         }
 
         [Fact]
+        public void RawMessageHandled_KeepsTheMessageFromTheProtocol()
+        {
+            List<string> log = new List<string>();
+            TobriRelerver server = new TobriRelerver { Port = 5205 };
+            TsgcWSPServer_Files files = new TsgcWSPServer_Files { Server = server };
+            files.OnRawMessage += (TsgcWSConnection c, string text, ref bool handled) => handled = text == "skip";
+            files.OnMessage += (c, text) => log.Add(text);
+            server.Active = true;
+            TsgcWebSocketClient client = new TsgcWebSocketClient { Host = "127.0.0.1", Port = 5205 };
+            client.Active = true;
+            client.WriteData("skip");
+            client.WriteData("keep");
+            client.Active = false;
+            server.Active = false;
+            Assert.Equal(new[] { "keep" }, log);
+        }
+
+        [Fact]
         public void WebRTC_GetsConnectionEventsAndRelaysSignallingToTheOtherClients()
         {
             List<string> log = new List<string>();

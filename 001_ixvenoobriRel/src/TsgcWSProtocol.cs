@@ -79,6 +79,7 @@ namespace ixveno.obriRel
             // object once Send returns.
             bool aHandled = (state as TsgcWSConnectionSync).Handled;
             OnRawMessage?.Invoke((state as TsgcWSConnectionSync).Connection, (state as TsgcWSConnectionSync).Text, ref aHandled);
+            (state as TsgcWSConnectionSync).Handled = aHandled;
         }
 
         protected virtual void DoRawMessageEvent(TsgcWSConnection connection, string aText, bool aHandled)
