@@ -155,3 +155,6 @@ EXPORT int32_t velrivexWSClient_Connection_Ping(const u16 *id, const u16 *msg) {
 EXPORT int32_t velrivexWSClient_Connection_AddTCPEndOfFrame(const u16 *id, uint8_t b) { return 0; }
 EXPORT int32_t velrivexWSClient_Connection_ClearTCPEndOfFrame(const u16 *id) { return 0; }
 EXPORT int32_t velrivexWSClient_Connection_SetTCPEndOfFrameScanBuffer(const u16 *id, int32_t v) { return 0; }
+
+/* The byte[] entry points pass no length (a gap of the interface), so no bytes can be taken. */
+EXPORT int32_t velrivexWSClient_WriteData_Bytes(const u16 *id, const uint8_t *bytes) { return -1; }

@@ -358,3 +358,7 @@ EXPORT int32_t velrivexWSServer_Connection_Ping(const u16 *id, const u16 *g, con
 EXPORT int32_t velrivexWSServer_Connection_AddTCPEndOfFrame(const u16 *id, const u16 *g, uint8_t b) { return 0; }
 EXPORT int32_t velrivexWSServer_Connection_ClearTCPEndOfFrame(const u16 *id, const u16 *g) { return 0; }
 EXPORT int32_t velrivexWSServer_Connection_SetTCPEndOfFrameScanBuffer(const u16 *id, const u16 *g, int32_t v) { return 0; }
+
+/* The byte[] entry points pass no length (a gap of the interface), so no bytes can be taken. */
+EXPORT int32_t velrivexWSServer_Broadcast_Bytes(const u16 *id, const uint8_t *b, const u16 *ch, const u16 *p, const u16 *ex, const u16 *in) { return -1; }
+EXPORT int32_t velrivexWSServer_Connection_WriteData_Bytes(const u16 *id, const u16 *g, const uint8_t *b) { return -1; }
