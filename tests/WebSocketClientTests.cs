@@ -39,11 +39,11 @@ namespace ixvenoobriRel.Tests
             TsgcWebSocketClient client = new TsgcWebSocketClient();
             TsgcWSConnection seen = null;
             client.OnConnect += (c) => seen = c;
-            client.Host = "10.1.2.3";
+            client.Host = "echo.test";
             client.Port = 8081;
             client.Active = true;
             client.Active = false;
-            Assert.Equal("10.1.2.3", seen.IP);
+            Assert.Equal("echo.test", seen.IP);
             Assert.Equal(8081, seen.Port);
             Assert.StartsWith("{", seen.Guid);
         }
