@@ -160,7 +160,7 @@ namespace ixvenoobriRel.Tests
         {
             List<string> log = new List<string>();
             TsgcTCPServer server = new TsgcTCPServer { Port = 5107 };
-            server.OnMessage += (c, text) => { log.Add("server got " + text); server.WriteData(c.Guid, text.ToUpper()); };
+            server.OnMessage += (c, text) => { log.Add("server got " + text); c.WriteData(text.ToUpper()); };
             server.OnDisconnect += (c, code) => log.Add("server disconnect");
             server.Active = true;
             TsgcTCPClient tcp = new TsgcTCPClient { Host = "127.0.0.1", Port = 5107 };

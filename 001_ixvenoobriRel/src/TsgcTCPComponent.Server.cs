@@ -574,6 +574,17 @@ namespace ixveno.obriRel
         DoSSLALPNSelectEvent(Protocols);
       }
 
+        /// <summary>
+        /// Connections of a server answer through the server's engine calls, keyed by their Guid.
+        /// </summary>
+        protected override TsgcWSConnection GetConnection(string Connection)
+        {
+            TsgcWSConnectionServer oInstance = new TsgcWSConnectionServer();
+            oInstance.ReadText(Connection);
+            oInstance.ServerID = ID;
+            return oInstance;
+        }
+
         /* Initialize */
         protected internal override void DoInitialize()
         {
