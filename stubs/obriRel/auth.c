@@ -62,28 +62,15 @@ static char *random_hex(void)
 
 /* ---------- OAuth2 server: apps and tokens ---------- */
 
-static void app_set(obj *o, const char *what, const char *name, const char *v)
-{
-    char *k = fmt("app.%s:%s", what, name);
-    set_val(o, k, v);
-    free(k);
-}
-
-static const char *app_get(obj *o, const char *what, const char *name)
-{
-    char *k = fmt("app.%s:%s", what, name);
-    const char *r = val(o, k);
-    free(k);
-    return r;
-}
-
+/* Apps are kept as "app.id:<name>", "app.secret:<name>", "app.redirect:<name>"; tokens as
+   "token:<token>" and "refresh:<token>", each naming its app. */
 EXPORT int32_t velrivexWSServer_HTTP_OAuth2_RegisterApp(const u16 *id, const u16 *name, const u16 *redirect, const u16 *cid, const u16 *secret)
 {
     obj *o = get(OS, id);
     char *n = u8(name), *r = u8(redirect), *c = u8(cid), *s = u8(secret);
-    app_set(o, "id", n, c);
-    app_set(o, "secret", n, s);
-    app_set(o, "redirect", n, r);
+    set_named(o, "app.id", n, c);
+    set_named(o, "app.secret", n, s);
+    set_named(o, "app.redirect", n, r);
     free(n); free(r); free(c); free(s);
     return 0;
 }
@@ -92,32 +79,17 @@ EXPORT int32_t velrivexWSServer_HTTP_OAuth2_UnRegisterApp(const u16 *id, const u
 {
     obj *o = get(OS, id);
     char *n = u8(name);
-    app_set(o, "id", n, "");
+    set_named(o, "app.id", n, "");
     free(n);
     return 0;
-}
-
-static void token_set(obj *o, const char *kind, const char *token, const char *app)
-{
-    char *k = fmt("%s:%s", kind, token);
-    set_val(o, k, app);
-    free(k);
-}
-
-static const char *token_app(obj *o, const char *kind, const char *token)
-{
-    char *k = fmt("%s:%s", kind, token);
-    const char *r = *token ? val(o, k) : "";
-    free(k);
-    return r;
 }
 
 EXPORT int32_t velrivexWSServer_HTTP_OAuth2_AddToken(const u16 *id, const u16 *app, const u16 *token, int64_t expires, const u16 *refresh)
 {
     obj *o = get(OS, id);
     char *a = u8(app), *t = u8(token), *r = u8(refresh);
-    token_set(o, "token", t, a);
-    if (*r) token_set(o, "refresh", r, a);
+    set_named(o, "token", t, a);
+    if (*r) set_named(o, "refresh", r, a);
     free(a); free(t); free(r);
     return 0;
 }
@@ -125,7 +97,7 @@ EXPORT int32_t velrivexWSServer_HTTP_OAuth2_AddToken(const u16 *id, const u16 *a
 EXPORT int32_t velrivexWSServer_HTTP_OAuth2_RemoveToken(const u16 *id, const u16 *token)
 {
     char *t = u8(token);
-    token_set(get(OS, id), "token", t, "");
+    set_named(get(OS, id), "token", t, "");
     free(t);
     return 0;
 }
@@ -140,8 +112,8 @@ static const char *app_of(obj *o, const char *cid)
 
 static char *request_text(obj *o, const char *app, const char *user, const char *password, const char *code, const char *scope)
 {
-    char *v[9] = { B64(code), B64(app_get(o, "id", app)), B64(app_get(o, "redirect", app)), B64(scope), B64(user),
-                   B64(password), B64(app), B64(app_get(o, "secret", app)), B64("code") };
+    char *v[9] = { B64(code), B64(get_named(o, "app.id", app)), B64(get_named(o, "app.redirect", app)), B64(scope), B64(user),
+                   B64(password), B64(app), B64(get_named(o, "app.secret", app)), B64("code") };
     char *r = fmt("OAuth2.AuthorizationCode" KP "%s" KC "OAuth2.Client_Id" KP "%s" KC "OAuth2.Redirect_URI" KP "%s" KC
                   "OAuth2.Response_Type" KP "%s" KC "OAuth2.Scope" KP "%s" KC "OAuth2.State" KP KC
                   "OAuth2.Authentication.User" KP "%s" KC "OAuth2.Authentication.Password" KP "%s" KC
@@ -226,8 +198,8 @@ static void grant(obj *cl, const char *refresh)
         RAISE(cl, "OnAfterAuthorizeCode", fn_code, W(code), W(""), W(scope), W(code), 0);
         if (ival(cl, "SetHandled")) goto done;
     }
-    if (refresh) app = token_app(o, "refresh", refresh);
-    else if (!*app || strcmp(app_get(o, "secret", app), secret)) app = "";
+    if (refresh) app = get_named(o, "refresh", refresh);
+    else if (!*app || strcmp(get_named(o, "app.secret", app), secret)) app = "";
     if (!*app) {
         client_error(cl, refresh != NULL, refresh ? "invalid_grant" : "invalid_client",
                      refresh ? "The refresh token is not valid" : "Client authentication failed");
@@ -237,8 +209,8 @@ static void grant(obj *cl, const char *refresh)
                            : fmt("grant_type=%s&client_id=%s", code ? "authorization_code" : "client_credentials", cid);
     RAISE(cl, refresh ? "OnBeforeRefreshToken" : "OnBeforeAccessToken", fn_ssb, W(token_url), W(params), 0);
     char *access = random_hex(), *rt = random_hex(), *appname = strdup(app);
-    token_set(o, "token", access, appname);
-    token_set(o, "refresh", rt, appname);
+    set_named(o, "token", access, appname);
+    set_named(o, "refresh", rt, appname);
     char *response = fmt("{\"access_token\":\"%s\",\"token_type\":\"Bearer\",\"expires_in\":3600,\"refresh_token\":\"%s\",\"scope\":\"%s\"}",
                          access, rt, scope);
     free(rq);
@@ -433,7 +405,7 @@ int token_auth(obj *s, obj *c, const char *text)
     if (token && *jid && strchr(token, '.')) r = jwt_validate(get8(JS, jid), text, token);
     else if (token && *oid) {
         obj *o = get8(OS, oid);
-        const char *app = token_app(o, "token", token);
+        const char *app = get_named(o, "token", token);
         char *rq = request_text(o, app, "", "", "", "");
         set_val(o, "SetIsValid", *app ? "1" : "0");
         RAISE(o, "OnAfterValidateAccessToken", fn_ssb, W(text), W(rq), *app != 0);

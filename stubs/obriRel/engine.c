@@ -188,6 +188,30 @@ const char *val(obj *o, const char *k)
 
 int ival(obj *o, const char *k) { return atoi(val(o, k)); }
 
+void set_named(obj *o, const char *kind, const char *name, const char *v)
+{
+    char *k = fmt("%s:%s", kind, name);
+    set_val(o, k, v);
+    free(k);
+}
+
+const char *get_named(obj *o, const char *kind, const char *name)
+{
+    if (!*name) return "";
+    char *k = fmt("%s:%s", kind, name);
+    const char *r = val(o, k);
+    free(k);
+    return r;
+}
+
+void copy_out(u16 *out, int32_t len, const char *s)
+{
+    const u16 *w = W(s ? s : "");
+    int32_t n = 0;
+    while (w[n] && n < len - 1) { out[n] = w[n]; n++; }
+    out[n] = 0;
+}
+
 /* ---------- options and texts ---------- */
 
 char *opt(obj *o, const char *sec, const char *key)

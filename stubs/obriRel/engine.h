@@ -71,6 +71,9 @@ void *cb(obj *o, const char *ev);
 void set_val(obj *o, const char *k, const char *v);
 const char *val(obj *o, const char *k);  /* "" when unset */
 int ival(obj *o, const char *k);
+void set_named(obj *o, const char *kind, const char *name, const char *v);  /* the value "kind:name" */
+const char *get_named(obj *o, const char *kind, const char *name);           /* "" for an empty name */
+void copy_out(u16 *out, int32_t len, const char *s);  /* s into a caller's buffer of len units */
 
 /* options: value of key in section "[<ID>.<sec>]", malloc'd, "" when missing */
 char *opt(obj *o, const char *sec, const char *key);

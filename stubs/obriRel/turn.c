@@ -192,27 +192,12 @@ EXPORT int32_t velrivexP2PTURNClient_Refresh(const u16 *id, int32_t lifetime)
     return 0;
 }
 
-static void permit(obj *c, const char *ip)
-{
-    char *k = fmt("perm:%s", ip);
-    set_val(c, k, "1");
-    free(k);
-}
-
-static int permitted(obj *c, const char *ip)
-{
-    char *k = fmt("perm:%s", ip);
-    int r = ival(c, k);
-    free(k);
-    return r;
-}
-
 EXPORT int32_t velrivexP2PTURNClient_CreatePermission(const u16 *id, const u16 *peer)
 {
     obj *c = get(CMOD, id);
     if (!allocated(c)) return 0;
     char *ip = u8(peer), *ct = client_sock(c), *r = fmt("TURNResponseCreatePermission.IPAddresses" KP "%s", ip);
-    permit(c, ip);
+    set_named(c, "perm", ip, "1");
     RAISE(c, "OnTURNCreatePermission", fn_sss, W(ct), W("TURN"), W(r));
     free(ip); free(ct); free(r);
     return 0;
@@ -235,7 +220,7 @@ EXPORT int32_t velrivexP2PTURNClient_ChannelBind(const u16 *id, const u16 *peer,
         set_val(c, ck, addr);
         free(ck);
     }
-    permit(c, ip);
+    set_named(c, "perm", ip, "1");
     char *ct = client_sock(c), *r = fmt("TURNResponseChannelBind.IPAddress" KP "%s" KC "TURNResponseChannelBind.Port" KP "%d" KC
                                         "TURNResponseChannelBind.Channel" KP "%d", ip, port, channel);
     RAISE(c, "OnTURNChannelBind", fn_sss, W(ct), W("TURN"), W(r));
@@ -252,9 +237,9 @@ static void relay(obj *c, obj *s, const char *ip, int port, const char *data, in
     obj *peer = NULL;
     for (obj *o = first(); o && !peer; o = o->next)
         if (!strcmp(o->mod, CMOD) && o->link == s && ival(o, "RelayPort") == port) { char *pip = relay_ip(o); if (!strcmp(pip, ip)) peer = o; free(pip); }
-    if (!permitted(c, ip)) reason = "No permission for the peer";
+    if (!*get_named(c, "perm", ip)) reason = "No permission for the peer";
     else if (!peer) reason = "No allocation at the peer address";
-    else if (!permitted(peer, from)) reason = "The peer has no permission for the sender";
+    else if (!*get_named(peer, "perm", from)) reason = "The peer has no permission for the sender";
     if (reason) RAISE(s, "OnTURNMessageDiscarded", fn_discard, W(t), method, W("TURN"), W(reason));
     else {
         char *pt = client_sock(peer), *key = fmt("peer:%s:%d", from, ival(c, "RelayPort")), *r;

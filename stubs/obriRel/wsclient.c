@@ -130,10 +130,7 @@ EXPORT int32_t velrivexWSClient_WriteAndWaitData_Text(const u16 *id, const u16 *
         c->conn->answer = NULL;
     } else
         answer = strdup(s);
-    const u16 *w = W(answer ? answer : "");
-    int32_t n = 0;
-    while (w[n] && n < len - 1) { out[n] = w[n]; n++; }
-    out[n] = 0;
+    copy_out(out, len, answer);
     free(s);
     free(answer);
     return 0;

@@ -320,10 +320,7 @@ EXPORT int32_t velrivexWSServer_Connection_WriteAndWaitData_Text(const u16 *id, 
     k->waiting = 2;
     client_deliver(k->client, m);
     k->waiting = 0;
-    const u16 *w = W(k->answer ? k->answer : "");
-    int32_t n = 0;
-    while (w[n] && n < len - 1) { out[n] = w[n]; n++; }
-    out[n] = 0;
+    copy_out(out, len, k->answer);
     free(k->answer);
     k->answer = NULL;
     free(m);
