@@ -46,6 +46,23 @@ namespace ixvenoobriRel.Tests
         }
 
         [Fact]
+        public void WebSocketServer_ExchangesBytesBothWays()
+        {
+            byte[] sent = { 0, 1, 2, 127, 128, 255, 0, 42 }, received = null, answer = null;
+            TobriRelerver server = new TobriRelerver { Port = 5109 };
+            server.OnBinary += (c, bytes) => { received = bytes; c.WriteData(new byte[] { 255, 0, (byte)bytes.Length }); };
+            server.Active = true;
+            TsgcWebSocketClient client = new TsgcWebSocketClient { Host = "127.0.0.1", Port = 5109 };
+            client.OnBinary += (c, bytes) => answer = bytes;
+            client.Active = true;
+            client.WriteData(sent);
+            server.Active = false;
+
+            Assert.Equal(sent, received);
+            Assert.Equal(new byte[] { 255, 0, 8 }, answer);
+        }
+
+        [Fact]
         public void Broadcast_HonoursChannelIncludeAndExclude()
         {
             List<string> log = new List<string>();

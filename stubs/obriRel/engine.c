@@ -35,9 +35,9 @@ static size_t to16(const char *s, u16 *out)
     size_t j = 0;
     while (*p) {
         uint32_t c = *p++;
-        if (c >= 0xF0) { c = ((c & 7) << 18) | ((p[0] & 0x3F) << 12) | ((p[1] & 0x3F) << 6) | (p[2] & 0x3F); p += 3; }
-        else if (c >= 0xE0) { c = ((c & 0xF) << 12) | ((p[0] & 0x3F) << 6) | (p[1] & 0x3F); p += 2; }
-        else if (c >= 0xC0) { c = ((c & 0x1F) << 6) | (p[0] & 0x3F); p += 1; }
+        if (c >= 0xF0 && p[0] && p[1] && p[2]) { c = ((c & 7) << 18) | ((p[0] & 0x3F) << 12) | ((p[1] & 0x3F) << 6) | (p[2] & 0x3F); p += 3; }
+        else if (c >= 0xE0 && p[0] && p[1]) { c = ((c & 0xF) << 12) | ((p[0] & 0x3F) << 6) | (p[1] & 0x3F); p += 2; }
+        else if (c >= 0xC0 && p[0]) { c = ((c & 0x1F) << 6) | (p[0] & 0x3F); p += 1; }
         if (c >= 0x10000) { c -= 0x10000; if (out) { out[j] = 0xD800 + (c >> 10); out[j + 1] = 0xDC00 + (c & 0x3FF); } j += 2; }
         else { if (out) out[j] = (u16)c; j++; }
     }
@@ -211,6 +211,8 @@ void copy_out(u16 *out, int32_t len, const char *s)
     while (w[n] && n < len - 1) { out[n] = w[n]; n++; }
     out[n] = 0;
 }
+
+int32_t bytes_len(const uint8_t *b) { return b ? *(const int32_t *)(b - 8) : 0; }
 
 /* ---------- options and texts ---------- */
 

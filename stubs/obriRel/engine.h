@@ -74,6 +74,10 @@ int ival(obj *o, const char *k);
 void set_named(obj *o, const char *kind, const char *name, const char *v);  /* the value "kind:name" */
 const char *get_named(obj *o, const char *kind, const char *name);           /* "" for an empty name */
 void copy_out(u16 *out, int32_t len, const char *s);  /* s into a caller's buffer of len units */
+/* Length of a byte[] handed in by the byte entry points, which pass none: the marshaller pins the
+   managed array and passes its first element, and both runtimes (.NET and Mono) keep the
+   array's element count in the 8 bytes before it. A null array comes as NULL: 0. */
+int32_t bytes_len(const uint8_t *b);
 
 /* options: value of key in section "[<ID>.<sec>]", malloc'd, "" when missing */
 char *opt(obj *o, const char *sec, const char *key);
@@ -94,6 +98,7 @@ typedef void (*fn_ssss)(const u16 *, const u16 *, const u16 *, const u16 *);
 typedef void (*fn_si)(const u16 *, int32_t);
 typedef void (*fn_sb)(const u16 *, BOOL);
 typedef void (*fn_ssb)(const u16 *, const u16 *, BOOL);
+typedef void (*fn_bin)(const u16 *, const uint8_t *, int32_t, int32_t);  /* OnBinary: connection, bytes, size, continue */
 #define RAISE(o, ev, type, ...) do { type f_ = (type)cb((o), (ev)); if (f_) f_(__VA_ARGS__); } while (0)
 
 /* exports of one shape: a callback registration, a reply, the finalizer */
@@ -125,6 +130,7 @@ typedef struct player {
 } player;
 void add_player(player *pl);
 void client_deliver(obj *c, const char *text);   /* the peer sends text to client c */
+void client_deliver_bytes(obj *c, const uint8_t *b, int32_t n);  /* ... or bytes, to its OnBinary */
 char *client_text(obj *c);                       /* connection text of client c */
 int32_t client_close(obj *c, int code);          /* closes client c's connection */
 
@@ -132,6 +138,7 @@ int32_t client_close(obj *c, int code);          /* closes client c's connection
 obj *listening(int port);                         /* the started server of the process on port */
 int server_accept(obj *s, obj *c);                /* connects client c to s; 0 when refused */
 void server_receive(conn *k, const char *text);   /* the client of k wrote text */
+void server_receive_bytes(conn *k, const uint8_t *b, int32_t n);  /* ... or bytes */
 void conn_close(conn *k, int code);               /* both sides get OnDisconnect */
 void conn_channels(conn *k, const char *channels, int on);  /* (un)subscribes comma-separated channels */
 conn *conn_list(void);

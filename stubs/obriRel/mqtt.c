@@ -162,11 +162,12 @@ EXPORT int32_t velrivexWSClient_Protocol_MQTT_Ping(const u16 *id)
     return 0;
 }
 
-static int32_t publish(obj *p, const u16 *topic, const u16 *text, const u16 *qos, BOOL retain)
+/* The text, or when it is NULL the bytes, which the subscribers get as UTF-8 text (up to a zero byte). */
+static int32_t publish(obj *p, const u16 *topic, const u16 *text, const uint8_t *bytes, const u16 *qos, BOOL retain)
 {
     obj *c = online(p);
     if (!c) return 0;
-    char *tp = u8(topic), *tx = u8(text), *qn = u8(qos);
+    char *tp = u8(topic), *tx = text ? u8(text) : bytes ? strndup((const char *)bytes, bytes_len(bytes)) : strdup(""), *qn = u8(qos);
     int q = qos_of(qn);
     if (q == 1) ack(p, "OnMQTTPubAck", "MQTTPubAck", next_packet(p));
     if (q == 2) {
@@ -184,14 +185,26 @@ static int32_t publish(obj *p, const u16 *topic, const u16 *text, const u16 *qos
 EXPORT int32_t velrivexWSClient_Protocol_MQTT_Publish_Text(const u16 *id, const u16 *topic, const u16 *text,
                                                            const u16 *qos, BOOL retain, const u16 *props)
 {
-    return publish(get(MOD, id), topic, text, qos, retain) ? 0 : -1;
+    return publish(get(MOD, id), topic, text, NULL, qos, retain) ? 0 : -1;
+}
+
+EXPORT int32_t velrivexWSClient_Protocol_MQTT_Publish_Bytes(const u16 *id, const u16 *topic, const uint8_t *b,
+                                                            const u16 *qos, BOOL retain, const u16 *props)
+{
+    return publish(get(MOD, id), topic, NULL, b, qos, retain) ? 0 : -1;
 }
 
 /* 1 once the broker acknowledged the message (at once here: the broker is in-process). */
 EXPORT int32_t velrivexWSClient_Protocol_MQTT_PublishAndWait_Text(const u16 *id, const u16 *topic, const u16 *text,
                                                                   const u16 *qos, BOOL retain, const u16 *props, int32_t timeout)
 {
-    return publish(get(MOD, id), topic, text, qos, retain);
+    return publish(get(MOD, id), topic, text, NULL, qos, retain);
+}
+
+EXPORT int32_t velrivexWSClient_Protocol_MQTT_PublishAndWait_Bytes(const u16 *id, const u16 *topic, const uint8_t *b,
+                                                                   const u16 *qos, BOOL retain, const u16 *props, int32_t timeout)
+{
+    return publish(get(MOD, id), topic, NULL, b, qos, retain);
 }
 
 static void suback(obj *p, obj *c, const char *ev, const char *acks, const char *props, int code, const char *name)

@@ -231,9 +231,9 @@ EXPORT int32_t velrivexP2PTURNClient_ChannelBind(const u16 *id, const u16 *peer,
 /* Relays data from client c's relayed address to peer ip:port: the allocation there receives it
    as channel data when it bound a channel to c's relayed address, else as a data indication.
    Each side needs a permission for the other's address; without it the server discards it. */
-static void relay(obj *c, obj *s, const char *ip, int port, const char *data, int method)
+static void relay(obj *c, obj *s, const char *ip, int port, const void *data, size_t len, int method)
 {
-    char *t = server_sock(s, c), *from = relay_ip(c), *b = B64(data), *reason = NULL;
+    char *t = server_sock(s, c), *from = relay_ip(c), *b = b64enc(data, len), *reason = NULL;
     obj *peer = NULL;
     for (obj *o = first(); o && !peer; o = o->next)
         if (!strcmp(o->mod, CMOD) && o->link == s && ival(o, "RelayPort") == port) { char *pip = relay_ip(o); if (!strcmp(pip, ip)) peer = o; free(pip); }
@@ -262,25 +262,48 @@ EXPORT int32_t velrivexP2PTURNClient_SendIndication_Text(const u16 *id, const u1
     obj *c = get(CMOD, id), *s = allocated(c);
     if (!s) return 0;
     char *ip = u8(peer), *d = u8(data);
-    relay(c, s, ip, port, d, 6);
+    relay(c, s, ip, port, d, strlen(d), 6);
     free(ip);
     free(d);
     return 0;
 }
 
-EXPORT int32_t velrivexP2PTURNClient_SendChannelData_Text(const u16 *id, int32_t channel, const u16 *data)
+EXPORT int32_t velrivexP2PTURNClient_SendIndication_Bytes(const u16 *id, const u16 *peer, int32_t port, const uint8_t *data)
 {
     obj *c = get(CMOD, id), *s = allocated(c);
     if (!s) return 0;
-    char *ck = fmt("chan:%d", channel), *d = u8(data), *addr = strdup(val(c, ck)), *colon = strrchr(addr, ':');
+    char *ip = u8(peer);
+    relay(c, s, ip, port, data, bytes_len(data), 6);
+    free(ip);
+    return 0;
+}
+
+static int32_t channel_data(const u16 *id, int32_t channel, const void *d, size_t len)
+{
+    obj *c = get(CMOD, id), *s = allocated(c);
+    if (!s) return 0;
+    char *ck = fmt("chan:%d", channel), *addr = strdup(val(c, ck)), *colon = strrchr(addr, ':');
     if (!colon) {
-        char *t = server_sock(s, c), *b = B64(d), *r = fmt("TURNChannelData.ChannelID" KP "%d" KC "TURNChannelData.Data" KP "%s", channel, b);
+        char *t = server_sock(s, c), *b = b64enc(d, len), *r = fmt("TURNChannelData.ChannelID" KP "%d" KC "TURNChannelData.Data" KP "%s", channel, b);
         RAISE(s, "OnTURNChannelDataDiscarded", fn_sss, W(t), W(r), W("Channel not bound"));
         free(t); free(b); free(r);
     } else {
         *colon = 0;
-        relay(c, s, addr, atoi(colon + 1), d, 9);
+        relay(c, s, addr, atoi(colon + 1), d, len, 9);
     }
-    free(ck); free(d); free(addr);
+    free(ck); free(addr);
     return 0;
+}
+
+EXPORT int32_t velrivexP2PTURNClient_SendChannelData_Text(const u16 *id, int32_t channel, const u16 *data)
+{
+    char *d = u8(data);
+    int32_t r = channel_data(id, channel, d, strlen(d));
+    free(d);
+    return r;
+}
+
+EXPORT int32_t velrivexP2PTURNClient_SendChannelData_Bytes(const u16 *id, int32_t channel, const uint8_t *data)
+{
+    return channel_data(id, channel, data, bytes_len(data));
 }

@@ -48,6 +48,13 @@ void client_deliver(obj *c, const char *text)
     free(t);
 }
 
+void client_deliver_bytes(obj *c, const uint8_t *b, int32_t n)
+{
+    char *t = client_text(c);
+    RAISE(c, "OnBinary", fn_bin, W(t), b, n, 0);
+    free(t);
+}
+
 EXPORT int32_t velrivexWSClient_Start(const u16 *id, int32_t aType, int32_t aTimeout)
 {
     obj *c = get("WSClient", id), *s;
@@ -153,5 +160,12 @@ EXPORT int32_t velrivexWSClient_Connection_AddTCPEndOfFrame(const u16 *id, uint8
 EXPORT int32_t velrivexWSClient_Connection_ClearTCPEndOfFrame(const u16 *id) { return 0; }
 EXPORT int32_t velrivexWSClient_Connection_SetTCPEndOfFrameScanBuffer(const u16 *id, int32_t v) { return 0; }
 
-/* The byte[] entry points pass no length (a gap of the interface), so no bytes can be taken. */
-EXPORT int32_t velrivexWSClient_WriteData_Bytes(const u16 *id, const uint8_t *bytes) { return -1; }
+/* Bytes go to the client's server, else back to the client as binary. */
+EXPORT int32_t velrivexWSClient_WriteData_Bytes(const u16 *id, const uint8_t *bytes)
+{
+    obj *c = get("WSClient", id);
+    if (!c->connected) return -1;
+    if (c->conn) server_receive_bytes(c->conn, bytes, bytes_len(bytes));
+    else client_deliver_bytes(c, bytes, bytes_len(bytes));
+    return 0;
+}

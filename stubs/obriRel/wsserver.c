@@ -229,6 +229,13 @@ void server_receive(conn *k, const char *text)
     free(st);
 }
 
+void server_receive_bytes(conn *k, const uint8_t *b, int32_t n)
+{
+    char *st = server_text(k);
+    RAISE(k->server, "OnBinary", fn_bin, W(st), b, n, 0);
+    free(st);
+}
+
 /* ---------- server calls ---------- */
 
 EXPORT int32_t velrivexWSServer_Start(const u16 *id, int32_t aType)
@@ -285,19 +292,36 @@ int in_list(const char *list, const char *item)
     return r;
 }
 
-EXPORT int32_t velrivexWSServer_Broadcast_Text(const u16 *id, const u16 *msg, const u16 *channel, const u16 *protocol,
-                                               const u16 *exclude, const u16 *include)
+/* The text, or when it is NULL the bytes b, to each client of server id on the channel, in the
+   include list and not in the exclude list. */
+static int32_t broadcast(const u16 *id, const char *m, const uint8_t *b, const u16 *channel, const u16 *exclude, const u16 *include)
 {
     obj *s = get(MOD, id);
-    char *m = u8(msg), *ch = u8(channel), *ex = u8(exclude), *in = u8(include), *key = fmt(",%s,", ch);
+    char *ch = u8(channel), *ex = u8(exclude), *in = u8(include), *key = fmt(",%s,", ch);
     for (conn *k = conns, *n; k; k = n) {
         n = k->next;
         if (k->server != s || (*ch && !strstr(k->channels, key)) || (*ex && in_list(ex, k->guid)) || (*in && !in_list(in, k->guid)))
             continue;
-        client_deliver(k->client, m);
+        if (m) client_deliver(k->client, m);
+        else client_deliver_bytes(k->client, b, bytes_len(b));
     }
-    free(m); free(ch); free(ex); free(in); free(key);
+    free(ch); free(ex); free(in); free(key);
     return 0;
+}
+
+EXPORT int32_t velrivexWSServer_Broadcast_Text(const u16 *id, const u16 *msg, const u16 *channel, const u16 *protocol,
+                                               const u16 *exclude, const u16 *include)
+{
+    char *m = u8(msg);
+    int32_t r = broadcast(id, m, NULL, channel, exclude, include);
+    free(m);
+    return r;
+}
+
+EXPORT int32_t velrivexWSServer_Broadcast_Bytes(const u16 *id, const uint8_t *b, const u16 *channel, const u16 *protocol,
+                                                const u16 *exclude, const u16 *include)
+{
+    return broadcast(id, NULL, b, channel, exclude, include);
 }
 
 EXPORT int32_t velrivexWSServer_Connection_WriteData_Text(const u16 *id, const u16 *g, const u16 *msg)
@@ -356,6 +380,10 @@ EXPORT int32_t velrivexWSServer_Connection_AddTCPEndOfFrame(const u16 *id, const
 EXPORT int32_t velrivexWSServer_Connection_ClearTCPEndOfFrame(const u16 *id, const u16 *g) { return 0; }
 EXPORT int32_t velrivexWSServer_Connection_SetTCPEndOfFrameScanBuffer(const u16 *id, const u16 *g, int32_t v) { return 0; }
 
-/* The byte[] entry points pass no length (a gap of the interface), so no bytes can be taken. */
-EXPORT int32_t velrivexWSServer_Broadcast_Bytes(const u16 *id, const uint8_t *b, const u16 *ch, const u16 *p, const u16 *ex, const u16 *in) { return -1; }
-EXPORT int32_t velrivexWSServer_Connection_WriteData_Bytes(const u16 *id, const u16 *g, const uint8_t *b) { return -1; }
+EXPORT int32_t velrivexWSServer_Connection_WriteData_Bytes(const u16 *id, const u16 *g, const uint8_t *b)
+{
+    conn *k = find_conn(id, g);
+    if (!k) return -1;
+    client_deliver_bytes(k->client, b, bytes_len(b));
+    return 0;
+}
