@@ -34,12 +34,13 @@ namespace ixvenoobriRel.Tests
                 name = "renamed.bin";
             };
             serverFiles.OnFileReceivedFragment += (TsgcWSConnection c, TsgcWSMessageFile f, ref bool cancel) => log.Add("fragment " + f.FilePosition);
-            serverFiles.OnFileReceived += (c, f) => log.Add("received " + f.FileName + " " + f.FileSize);
+            serverFiles.OnFileReceived += (c, f) => log.Add("received " + f.FileName + " " + f.FileSize + " " + f.QoS);
             server.Active = true;
 
             TsgcWebSocketClient client = new TsgcWebSocketClient { Host = "127.0.0.1", Port = 5201 };
             TsgcWSPClient_Files files = new TsgcWSPClient_Files { Client = client };
             files.Files.BufferSize = 1000;
+            files.Files.QoS.Level = TwsQoS.qosLevel2;
             files.OnFileBeforeSent += (f) => log.Add("before " + f.FileName);
             files.OnFileSent += (c, f) => log.Add("sent");
             files.OnFileSentAcknowledgment += (c, f) => log.Add("acknowledged");
@@ -49,7 +50,7 @@ namespace ixvenoobriRel.Tests
             server.Active = false;
 
             Assert.Equal(new[] { "before data.bin", "authorize data.bin", "fragment 1000", "fragment 2000", "fragment 2500",
-                "received renamed.bin 2500", "sent", "acknowledged" }, log);
+                "received renamed.bin 2500 qosLevel2", "sent", "acknowledged" }, log);
             Assert.Equal(2500, new FileInfo(Path.Combine(target, "renamed.bin")).Length);
         }
 

@@ -38,12 +38,14 @@ namespace ixvenoobriRel.Tests
             telegram.SendDocumentMessage("42", file);
             telegram.CreatePrivateChat(7);
             telegram.GetChats();
+            bool active = telegram.Active;
             telegram.Active = false;
 
             Assert.Equal(new[] { "authorizationStateWaitTdlibParameters", "authorizationStateWaitPhoneNumber", "authorizationStateWaitCode",
                 "code asked", "authorizationStateReady", "text 42 1 hi", "document " + Path.GetFileName(file) + " 8", "chat 7 User 7",
                 "chats {\"@type\":\"chats\",\"total_count\":1,\"chat_ids\":[\"7\"]}", "authorizationStateLoggingOut",
                 "authorizationStateClosed" }, log);
+            Assert.Equal(new[] { true, false }, new[] { active, telegram.Active });
         }
 
         [Fact]

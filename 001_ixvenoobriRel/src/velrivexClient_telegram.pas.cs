@@ -1621,6 +1621,7 @@ namespace ixveno.obriRel
                     DoInitialize();
 
                     obriRel.Instance.Client_Telegram_SetActive(true, this.ID);
+                    active = true;
                 }
                 catch (Exception E)
                 {
@@ -1632,6 +1633,7 @@ namespace ixveno.obriRel
                 try
                 {
                     obriRel.Instance.Client_Telegram_SetActive(false, this.ID);
+                    active = false;
                 }
                 catch (Exception E)
                 {

@@ -645,7 +645,7 @@ namespace WebSocketClient
         {
             // The QoS cast relies on the combo items being in enum order: at most once, at least
             // once, exactly once, that is 0, 1 and 2. Reordering the items changes the QoS sent.
-            mqtt.Publish(txtChannelMQTT.Text, txtPublishMessageMQTT.Text, (TmqttQoS)cboQoSMQTT.SelectedIndex, chkRetainMQTT.Checked);
+            mqtt.Publish(txtPublishChannelMQTT.Text, txtPublishMessageMQTT.Text, (TmqttQoS)cboQoSMQTT.SelectedIndex, chkRetainMQTT.Checked);
         }
 
         private void btnPingMQTT_Click(object sender, EventArgs e)

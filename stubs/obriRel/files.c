@@ -54,8 +54,8 @@ static void send_file(obj *p, conn *k, int to_client, const char *fn, int size, 
 {
     obj *r = to_client ? files_of(k->client, CMOD) : files_of(k->server, SMOD);
     char *ts = to_client ? conn_server_text(k) : client_text(k->client), *tr = to_client ? client_text(k->client) : conn_server_text(k);
-    char *path = strdup(fn), *name = strdup(basename(path)), *id = newguid();
-    char *fid = *fileid ? strdup(fileid) : strdup(id), *q = *qos ? strdup(qos) : fmt("qosLevel%d", iopt(p, sec(p), "Level"));
+    char *path = strdup(fn), *name = strdup(basename(path)), *id = newguid(), *qsec = fmt("%s.QoS", sec(p));
+    char *fid = *fileid ? strdup(fileid) : strdup(id), *q = *qos ? strdup(qos) : fmt("qosLevel%d", iopt(p, qsec, "Level"));
     int buf = size > 0 ? size : iopt(p, sec(p), "BufferSize");
     FILE *in = fopen(fn, "rb"), *out = NULL;
     long total = 0;
@@ -106,7 +106,7 @@ static void send_file(obj *p, conn *k, int to_client, const char *fn, int size, 
         RAISE(p, "OnFileSent", fn_ss, W(ts), W(mf));
         RAISE(p, "OnFileSentAcknowledgment", fn_ss, W(ts), W(mf));
     }
-    free(ts); free(tr); free(path); free(name); free(id); free(fid); free(q); free(mf); free(err); free(saved);
+    free(ts); free(tr); free(path); free(name); free(id); free(qsec); free(fid); free(q); free(mf); free(err); free(saved);
 }
 
 /* ---------- client side ---------- */
