@@ -257,25 +257,27 @@ static void relay(obj *c, obj *s, const char *ip, int port, const void *data, si
     free(t); free(from); free(b);
 }
 
-EXPORT int32_t velrivexP2PTURNClient_SendIndication_Text(const u16 *id, const u16 *peer, int32_t port, const u16 *data)
-{
-    obj *c = get(CMOD, id), *s = allocated(c);
-    if (!s) return 0;
-    char *ip = u8(peer), *d = u8(data);
-    relay(c, s, ip, port, d, strlen(d), 6);
-    free(ip);
-    free(d);
-    return 0;
-}
-
-EXPORT int32_t velrivexP2PTURNClient_SendIndication_Bytes(const u16 *id, const u16 *peer, int32_t port, const uint8_t *data)
+static int32_t indication(const u16 *id, const u16 *peer, int32_t port, const void *d, size_t len)
 {
     obj *c = get(CMOD, id), *s = allocated(c);
     if (!s) return 0;
     char *ip = u8(peer);
-    relay(c, s, ip, port, data, bytes_len(data), 6);
+    relay(c, s, ip, port, d, len, 6);
     free(ip);
     return 0;
+}
+
+EXPORT int32_t velrivexP2PTURNClient_SendIndication_Text(const u16 *id, const u16 *peer, int32_t port, const u16 *data)
+{
+    char *d = u8(data);
+    int32_t r = indication(id, peer, port, d, strlen(d));
+    free(d);
+    return r;
+}
+
+EXPORT int32_t velrivexP2PTURNClient_SendIndication_Bytes(const u16 *id, const u16 *peer, int32_t port, const uint8_t *data)
+{
+    return indication(id, peer, port, data, bytes_len(data));
 }
 
 static int32_t channel_data(const u16 *id, int32_t channel, const void *d, size_t len)
