@@ -150,8 +150,6 @@ namespace ixveno.obriRel
 		private TIdIPVersion ipVersion = TIdIPVersion.Id_IPv4;
 		// Transport
 		private TsgcSTUNTransport transport = TsgcSTUNTransport.stunUDP;
-		// socket
-		private TsgcSocketConnection socket;
 		// callbacks
 		protected OnSTUNException OnSTUNExceptionCallback;
 		protected OnSTUNResponseSuccess OnSTUNResponseSuccessCallback;
@@ -290,17 +288,13 @@ namespace ixveno.obriRel
 
 		#region GetSocket
 		/// <summary>
-		/// One socket object is reused and overwritten by each call, so handlers should copy any
-		/// values they need to keep.
+		/// Each call returns a new socket object, so queued handlers keep their own values.
 		/// </summary>
 		virtual protected TsgcSocketConnection GetSocketConnection(string Socket)
 		{
-			if (socket == null)
-			{
-				socket = new TsgcSocketConnection();
-			}
-			socket.ReadText(Socket);
-			return socket;
+			TsgcSocketConnection oSocket = new TsgcSocketConnection();
+			oSocket.ReadText(Socket);
+			return oSocket;
 		} // GetSocketConnection
 		#endregion
 
@@ -409,8 +403,7 @@ namespace ixveno.obriRel
 		// DoSTUNException ...
 		public delegate void TsgcSTUNExceptionEvent(object Sender, Exception E);
 		/// <summary>
-		/// Exceptions raised here are turned back into exception events, so a handler that keeps
-		/// throwing triggers this method again.
+		/// Exceptions raised by the handler here are not turned back into exception events.
 		/// </summary>
 		protected virtual void DoSTUNException(Exception E)
 		{
@@ -435,9 +428,9 @@ namespace ixveno.obriRel
 					MainThreadContext.Send(DoSTUNExceptionEvent, (object)sync);
 				}
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				DoExceptionEvent(e);
+				// The exception event handler itself failed; raising the event again would re-enter it.
 			}
 		} // DoSTUNException
 		// OnSTUNException ...
@@ -521,7 +514,7 @@ namespace ixveno.obriRel
 		// OnSTUNResponseSuccess ...
 		public event TsgcSTUNResponseSuccessEvent OnSTUNResponseSuccess;
 		/// <summary>
-		/// The socket text is parsed into the shared socket object before the event is raised.
+		/// The socket text is parsed into a new socket object before the event is raised.
 		/// </summary>
 		protected virtual void OnSTUNResponseSuccessEvent([MarshalAs(UnmanagedType.LPWStr)]string Socket, [MarshalAs(UnmanagedType.LPWStr)]string Message, [MarshalAs(UnmanagedType.LPWStr)]string Binding)
 		{
