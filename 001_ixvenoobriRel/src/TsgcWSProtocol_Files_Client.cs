@@ -340,13 +340,14 @@ namespace ixveno.obriRel
     public event TsgcWSPFiles_OnFileFragment OnFileReceivedFragment;
     private void DoFileReceivedFragmentEvent(object state)
     {
-      // The ref parameter only changes a local, so a cancel set by the handler on this path never
-      // reaches lConn.Cancel. The caller reads lConn.Cancel back after Send.
+      // The ref parameter changes a local, which is copied back to lConn.Cancel after the handler
+      // runs. The caller reads lConn.Cancel back after Send.
       bool lCancel = (state as TsgcWSConnectionFilesSync).Cancel;
       OnFileReceivedFragment?.Invoke(
         (state as TsgcWSConnectionFilesSync).Connection,
         (state as TsgcWSConnectionFilesSync).MessageFile,
         ref lCancel);
+      (state as TsgcWSConnectionFilesSync).Cancel = lCancel;
     }
     protected virtual void DoFileReceivedFragmentEvent(TsgcWSConnection Connection, TsgcWSMessageFile MessageFile, bool Cancel)
     {
@@ -389,8 +390,8 @@ namespace ixveno.obriRel
     public event TsgcWSPFiles_OnFileAuthorization OnFileReceivedAuthorization;
     private void DoFileReceivedAuthorizationEvent(object state)
     {
-      // Changes the handler makes through ref affect only these locals, not lConn. The caller
-      // reads lConn after Send.
+      // Changes the handler makes through ref go to these locals and are copied back to lConn.
+      // The caller reads lConn after Send.
       string lFileName = (state as TsgcWSConnectionFilesSync).FileName;
       bool lAccept = (state as TsgcWSConnectionFilesSync).Accept;
       OnFileReceivedAuthorization?.Invoke(
@@ -398,6 +399,8 @@ namespace ixveno.obriRel
         (state as TsgcWSConnectionFilesSync).MessageFile,
         ref lFileName,
         ref lAccept);
+      (state as TsgcWSConnectionFilesSync).FileName = lFileName;
+      (state as TsgcWSConnectionFilesSync).Accept = lAccept;
     }
     protected virtual void DoFileReceivedAuthorization(TsgcWSConnection Connection, TsgcWSMessageFile MessageFile, string FileName, bool Accept)
     {
@@ -653,6 +656,7 @@ namespace ixveno.obriRel
       OnFileSentFragmentRequest?.Invoke(
         (state as TsgcWSConnectionFilesSync).MessageFile,
         ref lCancel);
+      (state as TsgcWSConnectionFilesSync).Cancel = lCancel;
     }
     protected virtual void DoFileSentFragmentRequestEvent(TsgcWSMessageFile MessageFile, bool Cancel)
     {
