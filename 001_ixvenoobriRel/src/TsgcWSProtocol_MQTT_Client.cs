@@ -130,15 +130,15 @@ using System.ComponentModel;
           "MQTTDisconnect.UserProperties" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(UserProperties);
       }
       
-      private bool Enabled { get; set; } = false;
+      public bool Enabled { get; set; } = false;
 
-      private string ReasonString { get; set; } = "";
+      public string ReasonString { get; set; } = "";
 
-      private string ServerReference { get; set; } = "";
+      public string ServerReference { get; set; } = "";
 
-      private int SessionExpiryInterval { get; set; } = 0;
+      public int SessionExpiryInterval { get; set; } = 0;
 
-      private string UserProperties { get; set; } = "";
+      public string UserProperties { get; set; } = "";
       
     }
 
@@ -163,16 +163,16 @@ using System.ComponentModel;
           "MQTTDisconnect.UserProperties" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(UserProperties);
       }
 
-      private bool Enabled { get; set; } = false;
+      public bool Enabled { get; set; } = false;
 
-      private string ReasonString { get; set; } = "";
+      public string ReasonString { get; set; } = "";
 
-      private string AuthenticationMethod { get; set; } = "";
+      public string AuthenticationMethod { get; set; } = "";
 
-      private string AuthenticationData { get; set; } =
+      public string AuthenticationData { get; set; } =
         "";
 
-      private string UserProperties { get; set; } = "";
+      public string UserProperties { get; set; } = "";
       
     }
 
