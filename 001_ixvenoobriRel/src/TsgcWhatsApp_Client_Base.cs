@@ -988,9 +988,10 @@ namespace ixveno.obriRel
                     MainThreadContext.Send(DoWhatsAppExceptionEvent, aSync);
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                DoExceptionEvent(e);
+                // A failure inside the exception handler itself is not reported again, so the
+                // handler is not re-entered.
             }
         }
 
