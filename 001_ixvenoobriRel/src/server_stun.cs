@@ -372,8 +372,8 @@ namespace ixveno.obriRel
     /// <summary>
     /// The handler runs directly on the calling thread when no sync is requested or no main-thread
     /// context exists. Otherwise it is posted (asynchronous) or sent (synchronous). For any other
-    /// NotifyEvents value, no handler is called. An exception thrown by a handler is routed back
-    /// into this same event.
+    /// NotifyEvents value, no handler is called. An exception thrown by the handler is not routed
+    /// back into this same event.
     /// </summary>
     protected virtual void DoSTUNException(Exception E)
     {
@@ -397,9 +397,10 @@ namespace ixveno.obriRel
           MainThreadContext.Send(DoSTUNExceptionEvent, item);
         }
       }
-      catch (Exception Ex)
+      catch (Exception)
       {
-        DoExceptionEvent(Ex);
+        // A failure inside the exception handler itself is not reported again, so the handler is
+        // not re-entered.
       }
     }
     
