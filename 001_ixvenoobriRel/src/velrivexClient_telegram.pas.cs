@@ -998,9 +998,10 @@ namespace ixveno.obriRel
                         this.MainThreadContext.Send(DoTelegramExceptionEvent, oParams);
                 }
             }
-            catch (Exception E)
+            catch (Exception)
             {
-                this.DoExceptionEvent(E);
+                // A failure inside the exception handler itself is not reported again, so the
+                // handler is not re-entered.
             }
         }
 
