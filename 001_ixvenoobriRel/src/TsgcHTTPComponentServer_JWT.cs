@@ -276,11 +276,6 @@ namespace ixveno.obriRel
         }
 
         /// <summary>
-        /// One connection object is shared by all callbacks. GetConnection refills it on every
-        /// call.
-        /// </summary>
-        private TsgcWSConnectionServer connection;
-        /// <summary>
         /// Order matters here: the callback fields are assigned before they are registered, and
         /// options are loaded last. A callback is registered only if its event already has a
         /// handler when this runs. A handler added later has no registered callback until this runs
@@ -349,21 +344,13 @@ namespace ixveno.obriRel
         }
 
         /// <summary>
-        /// Parses the connection text from the engine into the shared object and returns it. A
-        /// reference kept after a handler returns will show whatever a later callback wrote into
-        /// it.
+        /// Each call returns a new connection object, so handlers keep their own values.
         /// </summary>
         protected virtual TsgcWSConnection GetConnection(string Connection)
         {
-            if (connection == null)
-            {
-                connection = new TsgcWSConnectionServer();
-            }
-
-            // This overwrites the state left by the previous callback. Callbacks that run at the
-            // same time would share this one object.
-            connection.ReadText(Connection);
-            return connection;
+            TsgcWSConnectionServer oConnection = new TsgcWSConnectionServer();
+            oConnection.ReadText(Connection);
+            return oConnection;
         }
 
         /// <summary>

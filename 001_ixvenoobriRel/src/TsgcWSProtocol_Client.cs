@@ -37,21 +37,16 @@ namespace ixveno.obriRel
 			}
 		}
 
-		private TsgcWSConnectionClient connection;
 		/// <summary>
-		/// One connection object is reused and refilled from the text on every call, so a returned
-		/// reference changes when the next call reads new text.
+		/// Each call returns a new connection object, so queued handlers keep their own values.
 		/// </summary>
 		protected override TsgcWSConnection GetConnection(String Connection)
 		{
-			if (connection == null)
-			{
-				connection = new TsgcWSConnectionClient();
-			}
+			TsgcWSConnectionClient oConnection = new TsgcWSConnectionClient();
 
-			connection.ReadText(Connection);
+			oConnection.ReadText(Connection);
 
-			return connection;
+			return oConnection;
 		}
 
 	}

@@ -9,7 +9,6 @@ namespace ixveno.obriRel
   {
     // private
     private TsgcWSFilesClient_Options files;
-    private TsgcWSMessageFile messageFile;
 
     // callbacks
     protected OnFilesFileError OnFileReceivedErrorCallback;
@@ -198,20 +197,13 @@ namespace ixveno.obriRel
 
     
     /// <summary>
-    /// A single instance is reused for every event and overwritten by each call. A handler that
-    /// runs later through Post, or that keeps the reference, sees whatever the most recent event
-    /// wrote into it.
+    /// Each call returns a new message file object, so queued handlers keep their own values.
     /// </summary>
     protected virtual TsgcWSMessageFile GetMessageFile(string MessageFile)
     {
-      if (messageFile == null)
-      {
-        messageFile = new TsgcWSMessageFile();
-      }
-      // If MessageFile is null or empty, ReadText leaves the fields from the previous event in
-      // place.
-      messageFile.ReadText(MessageFile);
-      return messageFile;
+      TsgcWSMessageFile oMessageFile = new TsgcWSMessageFile();
+      oMessageFile.ReadText(MessageFile);
+      return oMessageFile;
     }
     #endregion
 

@@ -37,21 +37,16 @@ namespace ixveno.obriRel
 			}
 		}
 
-		private TsgcWSConnectionServer connection;
 		/// <summary>
-		/// One connection object is reused and refilled from the text on every call, so earlier
-		/// returned references see later data.
+		/// Each call returns a new connection object, so queued handlers keep their own values.
 		/// </summary>
 		protected override TsgcWSConnection GetConnection(String Connection)
 		{
-			if (connection == null)
-			{
-				connection = new TsgcWSConnectionServer();
-			}
+			TsgcWSConnectionServer oConnection = new TsgcWSConnectionServer();
 
-			connection.ReadText(Connection);
+			oConnection.ReadText(Connection);
 
-			return connection;
+			return oConnection;
 		}
 
 	}

@@ -11,7 +11,6 @@ namespace ixveno.obriRel
         /// binding.
         /// </summary>
         private TsgcTCPComponent_Client client = null;
-        private TsgcWSConnectionClient connection;
 
         public TsgcTCPComponent_Client Client
         {
@@ -47,17 +46,15 @@ namespace ixveno.obriRel
         protected internal virtual void DoClearAPIClient() { }
 
         /// <summary>
-        /// One connection object is reused for every call and refilled from the text, so a returned
-        /// connection is overwritten by the next call.
+        /// Each call returns a new connection object, so queued handlers keep their own values.
         /// </summary>
         protected override TsgcWSConnection GetConnection(string Connection)
         {
-            if (connection == null)
-                connection = new TsgcWSConnectionClient();
+            TsgcWSConnectionClient oConnection = new TsgcWSConnectionClient();
 
-            connection.ReadText(Connection);
+            oConnection.ReadText(Connection);
 
-            return connection;
+            return oConnection;
         }
     }
 }

@@ -128,7 +128,6 @@ namespace ixveno.obriRel
     private TsgcSTUNServer_Options stunOptions;
     private TsgcSTUNLogFile logFile;
     
-    private TsgcSocketConnection socket;
 
     private bool active;
 
@@ -316,17 +315,13 @@ namespace ixveno.obriRel
     }
 
     /// <summary>
-    /// A single connection object is reused and refilled from each callback's text. A handler that
-    /// keeps the Socket argument will see it overwritten by the next request.
+    /// Each call returns a new socket object, so queued handlers keep their own values.
     /// </summary>
     protected virtual TsgcSocketConnection GetSocketConnection(string Socket)
     {
-      if (socket == null)
-      {
-        socket = new TsgcSocketConnection();
-      }
-      socket.ReadText(Socket);
-      return socket;
+      TsgcSocketConnection oSocket = new TsgcSocketConnection();
+      oSocket.ReadText(Socket);
+      return oSocket;
     }
 
     #region Events

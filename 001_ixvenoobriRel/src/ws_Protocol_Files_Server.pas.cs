@@ -26,7 +26,6 @@ namespace ixveno.obriRel
     #region Variables
 
     private TsgcWSFilesServer_Options files;
-    private TsgcWSMessageFile messageFile;
     protected OnFilesFileError OnFileReceivedErrorCallback;
     protected OnFilesFile OnFileReceivedCallback;
     protected OnFilesFileFragment OnFileReceivedFragmentCallback;
@@ -231,18 +230,13 @@ namespace ixveno.obriRel
     }
 
     /// <summary>
-    /// One TsgcWSMessageFile instance is reused for every event and refilled from the engine's text
-    /// on each call. A handler that keeps the object sees its contents change when the next event
-    /// arrives. With Post the handler may run after a later event has already refilled it.
+    /// Each call returns a new message file object, so queued handlers keep their own values.
     /// </summary>
     protected virtual TsgcWSMessageFile GetMessageFile(string MessageFile)
     {
-      if (this.messageFile == null)
-      {
-        this.messageFile = new TsgcWSMessageFile();
-      }
-      this.messageFile.ReadText(MessageFile);
-      return this.messageFile;
+      TsgcWSMessageFile oMessageFile = new TsgcWSMessageFile();
+      oMessageFile.ReadText(MessageFile);
+      return oMessageFile;
     }
 
     /// <summary>
