@@ -99,6 +99,21 @@ namespace ixvenoobriRel.Tests
 
             Assert.Equal(new[] { "server File refused", "client File refused" }, log);
             Assert.Empty(Directory.GetFiles(target));
+
+            // A file from the server that the client refuses is not written either.
+            log.Clear();
+            serverFiles.OnConnect += (c) => serverFiles.SendFile(c.Guid, source);
+            serverFiles.OnFileSentError += (c, f, e) => log.Add("server " + e);
+            files.Files.SaveDirectory = target;
+            files.OnFileReceivedAuthorization += (TsgcWSConnection c, TsgcWSMessageFile f, ref string name, ref bool accept) => accept = false;
+            files.OnFileReceivedError += (c, f, e) => log.Add("client " + e);
+            server.Active = true;
+            client.Active = true;
+            client.Active = false;
+            server.Active = false;
+
+            Assert.Equal(new[] { "client File refused", "server File refused" }, log);
+            Assert.Empty(Directory.GetFiles(target));
         }
 
         [Fact]

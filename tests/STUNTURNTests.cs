@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Text;
 using ixveno.obriRel;
@@ -42,6 +43,24 @@ namespace ixvenoobriRel.Tests
             client.SendRequest();
 
             Assert.Equal(new[] { "403 Forbidden", "exception" }, log);
+        }
+
+        [Fact]
+        public void STUN_AThrowingExceptionHandlerIsCalledOnceOnEachSide()
+        {
+            List<string> log = new List<string>();
+            TsgcSTUNServer server = new TsgcSTUNServer { Port = 3505, NotifyEvents = TwsNotifyEvent.neNoSync };
+            server.OnSTUNRequestSuccess += (object s, TsgcSocketConnection socket, TsgcSTUN_Message rq, TsgcSTUN_Message rs, ref bool accept) =>
+                throw new InvalidOperationException("request handler failed");
+            server.OnSTUNException += (s, e) => { log.Add("server " + e.Message); throw new InvalidOperationException("server handler failed"); };
+            server.Active = true;
+            TsgcSTUNClient client = new TsgcSTUNClient { Host = "127.0.0.1", Port = 3505, NotifyEvents = TwsNotifyEvent.neNoSync };
+            client.OnSTUNResponseSuccess += (s, socket, m, binding) => throw new InvalidOperationException("response handler failed");
+            client.OnSTUNException += (s, e) => { log.Add("client " + e.Message); throw new InvalidOperationException("client handler failed"); };
+            client.SendRequest();
+            server.Active = false;
+
+            Assert.Equal(new[] { "server request handler failed", "client response handler failed" }, log);
         }
 
         private static TsgcTURNClient NewTURN(int port, List<string> log, string name)

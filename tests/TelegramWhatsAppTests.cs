@@ -57,6 +57,13 @@ namespace ixvenoobriRel.Tests
             telegram.SendTextMessage("42", "hi");
             Assert.Equal(new[] { "authorizationStateWaitTdlibParameters", "authorizationStateWaitPhoneNumber", "authorizationStateWaitCode",
                 "code asked", "exception PHONE_CODE_EMPTY", "exception Unauthorized: the client is not logged in" }, log);
+
+            // An exception handler that throws on the calling thread is called once, not again for its own failure.
+            log.Clear();
+            telegram.NotifyEvents = TwsNotifyEvent.neNoSync;
+            telegram.OnException += (s, e) => throw new InvalidOperationException("handler failed");
+            telegram.SendTextMessage("42", "hi");
+            Assert.Equal(new[] { "exception Unauthorized: the client is not logged in" }, log);
         }
 
         [Fact]
@@ -109,12 +116,14 @@ namespace ixvenoobriRel.Tests
         public void WhatsApp_ASubscriptionNotAcceptedGetsNoWebhookEvents()
         {
             List<string> log = new List<string>();
-            TsgcWhatsApp_Client whatsapp = new TsgcWhatsApp_Client();
+            TsgcWhatsApp_Client whatsapp = new TsgcWhatsApp_Client { NotifyEvents = TwsNotifyEvent.neNoSync };
             whatsapp.OnWhatsAppBeforeSubscribe += (TsgcWhatsApp_Client s, TsgcWSHTTPRequestInfo r, ref bool accept) => log.Add("subscribe");
+            whatsapp.OnWhatsAppBeforeSubscribe += (TsgcWhatsApp_Client s, TsgcWSHTTPRequestInfo r, ref bool accept) => throw new InvalidOperationException("handler failed");
+            whatsapp.OnWhatsAppException += (s, e) => { log.Add("exception " + e.Message); throw new InvalidOperationException("exception handler failed"); };
             whatsapp.OnWhatsAppMessageSent += (s, m, status) => log.Add("sent");
             whatsapp.StartServer();
             whatsapp.SendMessageText("34600", "hello");
-            Assert.Equal(new[] { "subscribe" }, log);
+            Assert.Equal(new[] { "subscribe", "exception handler failed" }, log);
         }
     }
 }
