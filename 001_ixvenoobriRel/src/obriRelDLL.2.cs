@@ -1,6 +1,0 @@
-namespace ixveno.obriRel
-{
-    partial class obriRelDLL
-    {
-    }
-}
