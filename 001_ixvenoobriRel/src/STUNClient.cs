@@ -372,11 +372,11 @@ namespace ixveno.obriRel
 					// has finished.
 					if (NotifyEvents == TwsNotifyEvent.neAsynchronous)
 					{
-						MainThreadContext.Post(DoSTUNRequestAuthorizationEvent, (object)sync);
+						MainThreadContext.Post(DoSTUNRequestAuthorizationEvent, sync);
 					}
 					else if (NotifyEvents == TwsNotifyEvent.neSynchronous)
 					{
-						MainThreadContext.Send(DoSTUNRequestAuthorizationEvent, (object)sync);
+						MainThreadContext.Send(DoSTUNRequestAuthorizationEvent, sync);
 					}
 				}
 			}
@@ -419,13 +419,13 @@ namespace ixveno.obriRel
 				{
 					var sync = new TsgcSTUNClientSync();
 					sync.E = E;
-					MainThreadContext.Post(DoSTUNExceptionEvent, (object)sync);
+					MainThreadContext.Post(DoSTUNExceptionEvent, sync);
 				}
 				else if (NotifyEvents == TwsNotifyEvent.neSynchronous)
 				{
 					var sync = new TsgcSTUNClientSync();
 					sync.E = E;
-					MainThreadContext.Send(DoSTUNExceptionEvent, (object)sync);
+					MainThreadContext.Send(DoSTUNExceptionEvent, sync);
 				}
 			}
 			catch (Exception)
@@ -498,11 +498,11 @@ namespace ixveno.obriRel
 
 					if (NotifyEvents == TwsNotifyEvent.neAsynchronous)
 					{
-						MainThreadContext.Post(DoSTUNResponseSuccessEvent, (object)sync);
+						MainThreadContext.Post(DoSTUNResponseSuccessEvent, sync);
 					}
 					else if (NotifyEvents == TwsNotifyEvent.neSynchronous)
 					{
-						MainThreadContext.Send(DoSTUNResponseSuccessEvent, (object)sync);
+						MainThreadContext.Send(DoSTUNResponseSuccessEvent, sync);
 					}
 				}
 			}
@@ -576,11 +576,11 @@ namespace ixveno.obriRel
 
 					if (NotifyEvents == TwsNotifyEvent.neAsynchronous)
 					{
-						MainThreadContext.Post(DoSTUNResponseErrorEvent, (object)sync);
+						MainThreadContext.Post(DoSTUNResponseErrorEvent, sync);
 					}
 					else if (NotifyEvents == TwsNotifyEvent.neSynchronous)
 					{
-						MainThreadContext.Send(DoSTUNResponseErrorEvent, (object)sync);
+						MainThreadContext.Send(DoSTUNResponseErrorEvent, sync);
 					}
 				}
 			}

@@ -382,7 +382,7 @@ namespace ixveno.obriRel
             // A local copy is needed because the incoming parameter is not a ref. The handler's
             // change is taken from this copy.
             bool vValid = Valid;
-            OnJWTAfterValidateToken((TsgcHTTP_JWT_Server)(object)this, Connection, Token, Header, Payload, Error, ref vValid);
+            OnJWTAfterValidateToken((TsgcHTTP_JWT_Server)this, Connection, Token, Header, Payload, Error, ref vValid);
             // The handler's result is sent back to the engine for the instance with this ID.
             obriRel.Instance.velrivexWSServer_HTTP_JWT_SetValid(vValid, ID);
         }
@@ -414,7 +414,7 @@ namespace ixveno.obriRel
             // Same pattern as in DoAfterValidateToken: the handler sets Cancel through the copy,
             // and the copy is reported back.
             bool bCancel = Cancel;
-            OnJWTBeforeRequest((TsgcHTTP_JWT_Server)(object)this, Connection, Headers, ref bCancel);
+            OnJWTBeforeRequest((TsgcHTTP_JWT_Server)this, Connection, Headers, ref bCancel);
             // This uses the same SetCancel call as DoBeforeValidateToken. The two are told apart
             // only by which callback is running.
             obriRel.Instance.velrivexWSServer_HTTP_JWT_SetCancel(bCancel, ID);
@@ -447,7 +447,7 @@ namespace ixveno.obriRel
             if (OnJWTBeforeValidateSignature == null || Connection == null) return;
 
             string sSecret = Secret;
-            OnJWTBeforeValidateSignature((TsgcHTTP_JWT_Server)(object)this, Connection, Header, Payload, ref sSecret);
+            OnJWTBeforeValidateSignature((TsgcHTTP_JWT_Server)this, Connection, Header, Payload, ref sSecret);
             // The secret goes back to the engine as plain text, not Base64 as in LoadOptions.
             obriRel.Instance.velrivexWSServer_HTTP_JWT_SetSecret(sSecret, ID);
         }
@@ -478,7 +478,7 @@ namespace ixveno.obriRel
             if (OnJWTBeforeValidateToken == null || Connection == null) return;
 
             bool bCancel = Cancel;
-            OnJWTBeforeValidateToken((TsgcHTTP_JWT_Server)(object)this, Connection, Token, ref bCancel);
+            OnJWTBeforeValidateToken((TsgcHTTP_JWT_Server)this, Connection, Token, ref bCancel);
             obriRel.Instance.velrivexWSServer_HTTP_JWT_SetCancel(bCancel, ID);
         }
 
@@ -505,9 +505,8 @@ namespace ixveno.obriRel
         {
             if (OnJWTException == null || Connection == null) return;
 
-            // The cast through object compiles for any target type. It succeeds at run time only
-            // if this instance really is a TsgcHTTP_JWT_Server.
-            OnJWTException((TsgcHTTP_JWT_Server)(object)this, Connection, Exception);
+            // The cast succeeds at run time only if this instance really is a TsgcHTTP_JWT_Server.
+            OnJWTException((TsgcHTTP_JWT_Server)this, Connection, Exception);
         }
 
         protected virtual void OnJWTExceptionEvent([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] string Connection, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] string Exception)

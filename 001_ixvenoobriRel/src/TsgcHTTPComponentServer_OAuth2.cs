@@ -243,9 +243,9 @@ namespace ixveno.obriRel
         aOAuth2.ReadText(OAuth2);
       }      
 
-      // The double cast compiles against TsgcHTTP_OAuth2_Server and throws InvalidCastException at
-      // run time if this instance is not one.
-      this.OnOAuth2BeforeDispatchPage((TsgcHTTP_OAuth2_Server)(object)this, aOAuth2, ref HTML);
+      // The cast throws InvalidCastException at run time if this instance is not a
+      // TsgcHTTP_OAuth2_Server.
+      this.OnOAuth2BeforeDispatchPage((TsgcHTTP_OAuth2_Server)this, aOAuth2, ref HTML);
 
       obriRel.Instance.velrivexWSServer_HTTP_OAuth2_SetHTML(HTML, ID);
     }
@@ -282,7 +282,7 @@ namespace ixveno.obriRel
         aOAuth2.ReadText(OAuth2);
       }
 
-      this.OnOAuth2Authentication((TsgcHTTP_OAuth2_Server)(object)this, aConnection, aOAuth2, User, Password, ref Authenticated);
+      this.OnOAuth2Authentication((TsgcHTTP_OAuth2_Server)this, aConnection, aOAuth2, User, Password, ref Authenticated);
 
       obriRel.Instance.velrivexWSServer_HTTP_OAuth2_SetAuthenticated(Authenticated, ID);
     }
@@ -310,7 +310,7 @@ namespace ixveno.obriRel
         aConnection.ReadText(Connection);
       }
 
-      this.OnOAuth2BeforeRequest((TsgcHTTP_OAuth2_Server)(object)this, aConnection, Headers, ref Cancel);
+      this.OnOAuth2BeforeRequest((TsgcHTTP_OAuth2_Server)this, aConnection, Headers, ref Cancel);
 
       obriRel.Instance.velrivexWSServer_HTTP_OAuth2_SetCancel(Cancel, ID);
     }
@@ -344,7 +344,7 @@ namespace ixveno.obriRel
         aOAuth2 = new TsgcHTTPOAuth2Request();
         aOAuth2.ReadText(OAuth2);
       }
-      this.OnOAuth2AfterAccessToken((TsgcHTTP_OAuth2_Server)(object)this, aConnection, aOAuth2, Response);
+      this.OnOAuth2AfterAccessToken((TsgcHTTP_OAuth2_Server)this, aConnection, aOAuth2, Response);
     }
 
     protected virtual void OnOAuth2AfterAccessTokenEvent([MarshalAs(UnmanagedType.LPWStr)] string Connection, [MarshalAs(UnmanagedType.LPWStr)] string OAuth2, [MarshalAs(UnmanagedType.LPWStr)] string Response)
@@ -376,7 +376,7 @@ namespace ixveno.obriRel
         aOAuth2.ReadText(OAuth2);
       }
 
-      this.OnOAuth2AfterRefreshToken((TsgcHTTP_OAuth2_Server)(object)this, aConnection, aOAuth2, Response);
+      this.OnOAuth2AfterRefreshToken((TsgcHTTP_OAuth2_Server)this, aConnection, aOAuth2, Response);
     }
 
     protected virtual void OnOAuth2AfterRefreshTokenEvent([MarshalAs(UnmanagedType.LPWStr)] string Connection, [MarshalAs(UnmanagedType.LPWStr)] string OAuth2, [MarshalAs(UnmanagedType.LPWStr)] string Response)
@@ -409,7 +409,7 @@ namespace ixveno.obriRel
         aOAuth2.ReadText(OAuth2);
       }
 
-      this.OnOAuth2AfterValidateAccessToken((TsgcHTTP_OAuth2_Server)(object)this, aConnection, aOAuth2, ref IsValid);
+      this.OnOAuth2AfterValidateAccessToken((TsgcHTTP_OAuth2_Server)this, aConnection, aOAuth2, ref IsValid);
 
       obriRel.Instance.velrivexWSServer_HTTP_OAuth2_SetIsValid(IsValid, ID);
     }
