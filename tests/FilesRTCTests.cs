@@ -7,7 +7,7 @@ using Xunit;
 namespace ixvenoobriRel.Tests
 {
     /// <summary>
-    /// Jobs L4 and L5: the Files protocol on both sides of a connection, and the server
+    /// The Files protocol on both sides of a connection, and the server
     /// signalling protocols.
     /// </summary>
     public class FilesRTCTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace ixvenoobriRel.Tests
 {
     /// <summary>
-    /// Job P2: the MQTT tab's protocol hooked onto the shared client, against the played broker.
+    /// The MQTT tab's protocol hooked onto the shared client, against the played broker.
     /// </summary>
     public class MQTTTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace ixvenoobriRel.Tests
 {
     /// <summary>
-    /// Jobs L8 and L9: OAuth2 grants against a server of the process, and WebSocket clients that
+    /// OAuth2 grants against a server of the process, and WebSocket clients that
     /// authenticate with an OAuth2 or JWT token.
     /// </summary>
     public class OAuth2JWTTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace ixvenoobriRel.Tests
 {
     /// <summary>
-    /// Jobs L6 and L7: STUN binding and TURN relaying against servers of the process.
+    /// STUN binding and TURN relaying against servers of the process.
     /// </summary>
     public class STUNTURNTests
     {

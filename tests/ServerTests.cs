@@ -6,7 +6,7 @@ using Xunit;
 namespace ixvenoobriRel.Tests
 {
     /// <summary>
-    /// Jobs L1, L2 and L3: servers of the process and the clients that connect to them.
+    /// Servers of the process and the clients that connect to them.
     /// </summary>
     public class ServerTests
     {

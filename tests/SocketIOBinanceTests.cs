@@ -6,7 +6,7 @@ using Xunit;
 namespace ixvenoobriRel.Tests
 {
     /// <summary>
-    /// Jobs P3, P4 and P5: the Socket.IO and Binance tabs' APIs hooked onto the shared client.
+    /// The Socket.IO and Binance tabs' APIs hooked onto the shared client.
     /// </summary>
     public class SocketIOBinanceTests
     {

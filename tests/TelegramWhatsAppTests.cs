@@ -7,7 +7,7 @@ using Xunit;
 namespace ixvenoobriRel.Tests
 {
     /// <summary>
-    /// Jobs L10 and L11: the Telegram and WhatsApp clients against the services the stand-in
+    /// The Telegram and WhatsApp clients against the services the stand-in
     /// plays.
     /// </summary>
     public class TelegramWhatsAppTests

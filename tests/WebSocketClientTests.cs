@@ -8,7 +8,7 @@ using Xunit;
 namespace ixvenoobriRel.Tests
 {
     /// <summary>
-    /// Job P1: the WebSocket tab's client, driven as Form1 drives it, against the echo peer.
+    /// The WebSocket tab's client, driven as Form1 drives it, against the echo peer.
     /// </summary>
     public class WebSocketClientTests
     {
