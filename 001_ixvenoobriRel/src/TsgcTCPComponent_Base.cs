@@ -99,8 +99,9 @@ namespace ixveno.obriRel
 
         #region Connection
         /// <summary>
-        /// A client connection read from the engine's text; servers, protocols and APIs override
-        /// this with their own connection class.
+        /// A new client connection read from the engine's text for each call, so queued handlers
+        /// keep their own values; servers and server protocols override this with their own
+        /// connection class.
         /// </summary>
         protected virtual TsgcWSConnection GetConnection(string Connection)
         {

@@ -37,18 +37,6 @@ namespace ixveno.obriRel
 			}
 		}
 
-		/// <summary>
-		/// Each call returns a new connection object, so queued handlers keep their own values.
-		/// </summary>
-		protected override TsgcWSConnection GetConnection(String Connection)
-		{
-			TsgcWSConnectionClient oConnection = new TsgcWSConnectionClient();
-
-			oConnection.ReadText(Connection);
-
-			return oConnection;
-		}
-
 	}
 	//---------------------------------------------------------------------------
 }

@@ -44,17 +44,5 @@ namespace ixveno.obriRel
         /// base does nothing.
         /// </summary>
         protected internal virtual void DoClearAPIClient() { }
-
-        /// <summary>
-        /// Each call returns a new connection object, so queued handlers keep their own values.
-        /// </summary>
-        protected override TsgcWSConnection GetConnection(string Connection)
-        {
-            TsgcWSConnectionClient oConnection = new TsgcWSConnectionClient();
-
-            oConnection.ReadText(Connection);
-
-            return oConnection;
-        }
     }
 }
