@@ -49,12 +49,21 @@ namespace ixvenoobriRel.Tests
             client.Start();
             string refresh = log[1].Substring(log[1].LastIndexOf(' ') + 1);
             client.Refresh(refresh);
+            // A handler that makes the request itself sets Handled: the engine then requests nothing.
+            client.OnBeforeAccessToken += (TsgcHTTP_OAuth2_Client s, ref string url, ref string parameters, ref bool handled) =>
+                { log.Add("before " + parameters.Substring(0, parameters.IndexOf('&'))); handled = true; };
+            client.OnBeforeRefreshToken += (TsgcHTTP_OAuth2_Client s, ref string url, ref string parameters, ref bool handled) =>
+                { log.Add("before " + parameters.Substring(0, parameters.IndexOf('&'))); handled = true; };
+            client.Start();
+            client.Refresh(refresh);
             client.OAuth2Options.ClientSecret = "wrong";
             client.Start();
 
             Assert.Equal("server issued for app", log[0]);
             Assert.StartsWith("token Bearer 32 ", log[1]);
-            Assert.Equal(new[] { "refreshed 32", "error invalid_client" }, log.GetRange(2, 2));
+            Assert.Equal(new[] { "refreshed 32", "before grant_type=client_credentials", "before grant_type=refresh_token",
+                "error invalid_client" }, log.GetRange(2, 4));
+            Assert.Equal(6, log.Count);
         }
 
         [Fact]

@@ -527,6 +527,9 @@ namespace ixveno.obriRel
 		{
 			if (OnBeforeAccessToken == null) return;
 			OnBeforeAccessToken(this as TsgcHTTP_OAuth2_Client, ref URL, ref Parameters, ref Handled);
+			obriRel.Instance.HTTP_OAuth2_Client_SetURL(URL, ID);
+			obriRel.Instance.HTTP_OAuth2_Client_SetParameters(Parameters, ID);
+			obriRel.Instance.HTTP_OAuth2_Client_SetHandled(Handled, ID);
 		}
 		protected virtual void OnBeforeAccessTokenEvent ([MarshalAs(UnmanagedType.LPWStr)] string URL, [MarshalAs(UnmanagedType.LPWStr)] string Parameters, Boolean Handled)
 		{
@@ -567,6 +570,9 @@ namespace ixveno.obriRel
 		{
 			if (OnBeforeRefreshToken == null) return;
 			OnBeforeRefreshToken(this as TsgcHTTP_OAuth2_Client, ref URL, ref Parameters, ref Handled);
+			obriRel.Instance.HTTP_OAuth2_Client_SetURL(URL, ID);
+			obriRel.Instance.HTTP_OAuth2_Client_SetParameters(Parameters, ID);
+			obriRel.Instance.HTTP_OAuth2_Client_SetHandled(Handled, ID);
 		}
 		protected virtual void OnBeforeRefreshTokenEvent ([MarshalAs(UnmanagedType.LPWStr)] string URL, [MarshalAs(UnmanagedType.LPWStr)] string Parameters, Boolean Handled)
 		{

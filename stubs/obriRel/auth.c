@@ -32,6 +32,7 @@ ON(WSClient_HTTP_OAuth2, OnBeforeAccessToken) ON(WSClient_HTTP_OAuth2, OnErrorAc
 ON(WSClient_HTTP_OAuth2, OnAfterRefreshToken) ON(WSClient_HTTP_OAuth2, OnBeforeRefreshToken)
 ON(WSClient_HTTP_OAuth2, OnErrorRefreshToken) ON(WSClient_HTTP_OAuth2, OnHTTPResponse) ON(WSClient_HTTP_OAuth2, OnException)
 SET_B(WSClient_HTTP_OAuth2, SetHandled) SET_S(WSClient_HTTP_OAuth2, SetURL) SET_S(WSClient_HTTP_OAuth2, SetText)
+SET_S(WSClient_HTTP_OAuth2, SetParameters)
 LOAD(WSClient_HTTP_OAuth2)
 EXPORT int32_t velrivexWSClient_HTTP_OAuth2_SetCode(const u16 *id, int32_t v) { return 0; }
 EXPORT int32_t velrivexWSClient_HTTP_OAuth2_Stop(const u16 *id) { set_val(get(OC, id), "AccessToken", ""); return 0; }
@@ -207,7 +208,9 @@ static void grant(obj *cl, const char *refresh)
     }
     char *params = refresh ? fmt("grant_type=refresh_token&refresh_token=%s", refresh)
                            : fmt("grant_type=%s&client_id=%s", code ? "authorization_code" : "client_credentials", cid);
+    set_val(cl, "SetHandled", "0");
     RAISE(cl, refresh ? "OnBeforeRefreshToken" : "OnBeforeAccessToken", fn_ssb, W(token_url), W(params), 0);
+    if (ival(cl, "SetHandled")) { free(params); goto done; }
     char *access = random_hex(), *rt = random_hex(), *appname = strdup(app);
     set_named(o, "token", access, appname);
     set_named(o, "refresh", rt, appname);
