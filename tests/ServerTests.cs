@@ -96,11 +96,13 @@ namespace ixvenoobriRel.Tests
             server.OnConnect += (c) => c.Disconnect(4000);
             server.OnDisconnect += (c, code) => log.Add("server disconnect " + code);
             server.Active = true;
+            Assert.True(server.Active); // no OnStartup handler: Active still follows the engine
             TsgcWebSocketClient client = NewClient(5103, log, "client");
             client.Active = true;
             server.Active = false;
             Assert.Equal(new[] { "server disconnect 4000", "client disconnect 4000" }, log);
             Assert.False(client.Active);
+            Assert.False(server.Active);
         }
 
         [Fact]

@@ -595,12 +595,11 @@ namespace ixveno.obriRel
             OnTCPConnectCallback = new OnTCPConnect(this.OnTCPConnectEvent);
             OnUnknownProtocolCallback = new OnUnknownProtocol(this.OnUnknownProtocolEvent);
             OnSSLALPNSelectCallback = new OnSSLALPNSelect(this.OnSSLALPNSelectEvent);
-            // Each server event is registered with the library only when it has a subscriber at
-            // initialize time.
-            if (this.OnStartup != null)
-                obriRel.Instance.Server_OnStartup(OnStartupCallback, ID);
-            if (this.OnShutdown != null)
-                obriRel.Instance.Server_OnShutdown(OnShutdownCallback, ID);
+            // Startup and shutdown are always registered, as they set Active; each other server
+            // event is registered with the library only when it has a subscriber at initialize
+            // time.
+            obriRel.Instance.Server_OnStartup(OnStartupCallback, ID);
+            obriRel.Instance.Server_OnShutdown(OnShutdownCallback, ID);
             if (this.OnTCPConnect != null)
                 obriRel.Instance.Server_OnTCPConnect(OnTCPConnectCallback, ID);
             if (this.OnUnknownProtocol != null)
