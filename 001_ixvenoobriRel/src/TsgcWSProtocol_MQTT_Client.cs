@@ -152,15 +152,15 @@ using System.ComponentModel;
       {
         // Serialized in the same key/value form as the other property classes; strings are
         // Base64-encoded.
-        return "MQTTDisconnect.Enabled" + Const.CS_DELIMITER_KEYPAIR + Enabled +
+        return "MQTTAuth.Enabled" + Const.CS_DELIMITER_KEYPAIR + Enabled +
           Const.CS_DELIMITER_CHAR +
-          "MQTTDisconnect.ReasonString" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(ReasonString) +
+          "MQTTAuth.ReasonString" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(ReasonString) +
           Const.CS_DELIMITER_CHAR +
-          "MQTTDisconnect.AuthenticationMethod" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(AuthenticationMethod) +
+          "MQTTAuth.AuthenticationMethod" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(AuthenticationMethod) +
           Const.CS_DELIMITER_CHAR +
-          "MQTTDisconnect.AuthenticationData" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(AuthenticationData) +
+          "MQTTAuth.AuthenticationData" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(AuthenticationData) +
           Const.CS_DELIMITER_CHAR +
-          "MQTTDisconnect.UserProperties" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(UserProperties);
+          "MQTTAuth.UserProperties" + Const.CS_DELIMITER_KEYPAIR + Helpers.Base64Encode(UserProperties);
       }
 
       public bool Enabled { get; set; } = false;
