@@ -327,13 +327,14 @@ namespace WebSocketClient
 
         /// <summary>
         /// Index 0 is the plain server on 2052 and index 1 the TLS server on 2053. Any other index,
-        /// including -1, still clears TLS and resets the path to "/" but keeps the current host and
-        /// port.
+        /// including -1, still clears TLS, checks Over WebSocket and resets the path to "/" but
+        /// keeps the current host and port.
         /// </summary>
         private void DoServerWebSocket(int Index)
         {
             DoClear();
             chkTLS.Checked = false;
+            chkOverWebSocket.Checked = true;
             txtParameters.Text = "/";
 
             switch (Index)
