@@ -50,10 +50,13 @@ namespace ixvenoobriRel.Tests
             string refresh = log[1].Substring(log[1].LastIndexOf(' ') + 1);
             client.Refresh(refresh);
             // A handler that makes the request itself sets Handled: the engine then requests nothing.
-            client.OnBeforeAccessToken += (TsgcHTTP_OAuth2_Client s, ref string url, ref string parameters, ref bool handled) =>
-                { log.Add("before " + parameters.Substring(0, parameters.IndexOf('&'))); handled = true; };
-            client.OnBeforeRefreshToken += (TsgcHTTP_OAuth2_Client s, ref string url, ref string parameters, ref bool handled) =>
-                { log.Add("before " + parameters.Substring(0, parameters.IndexOf('&'))); handled = true; };
+            void HandleItself(TsgcHTTP_OAuth2_Client s, ref string url, ref string parameters, ref bool handled)
+            {
+                log.Add("before " + parameters.Substring(0, parameters.IndexOf('&')));
+                handled = true;
+            }
+            client.OnBeforeAccessToken += HandleItself;
+            client.OnBeforeRefreshToken += HandleItself;
             client.Start();
             client.Refresh(refresh);
             client.OAuth2Options.ClientSecret = "wrong";
